@@ -1,0 +1,601 @@
+namespace topsis3
+{
+    using Microsoft.VisualBasic;
+    using System;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.Drawing;
+    using System.Linq;
+    using System.Management;
+    using System.Windows.Forms;
+    using System.Windows.Forms.DataVisualization.Charting;
+
+    public partial class Form1 : Form
+    {
+        /// <summary>
+        /// Shows the about box modally, so the main form stays blocked until it closes.
+        /// </summary>
+        private void دربارهToolStripMenuItem_Click_1(object sender, EventArgs e)
+        {
+            AboutBox1 box1 = new AboutBox1();
+            box1.ShowDialog();
+        }
+
+        private void خریدنرمافزارToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // The activation value is read from the saved user settings. When it matches, only a
+            // notice is shown and neither the purchase dialog nor the web page opens.
+            if (Properties.Settings.Default.tb == "ent110")
+            {
+                MessageBox.Show("نرم افزار شما فعال است");
+            }
+            else
+            {
+                Form5 form = new Form5();
+                form.ShowDialog();
+                // This runs only after Form5 is closed, because ShowDialog blocks until then.
+                Process.Start("http://vendor-site.example/entropy-shannon/97-entropy-shannon-solver/529-entropy-shannon-solver.html");
+            }
+        }
+
+        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            DialogResult result = MessageBox.Show("آیا مطمئن هستید", "هشدار", MessageBoxButtons.YesNo);
+            // Only an explicit No cancels the close. Any other result lets the form close.
+            if (result != DialogResult.Yes)
+            {
+                if (result == DialogResult.No)
+                {
+                    e.Cancel = true;
+                }
+            }
+        }
+        
+
+        
+        private void button8_Click_1(object sender, EventArgs e)
+        {
+            this.progressBar1.Visible = true;
+            // The cell width a is kept between 50 and 80. Each click widens every criterion,
+            // weight, cell and alternative box by one pixel.
+            if (this.a < 80)
+            {
+                this.a++;
+                TextBox expression;
+                // Rows 9..y+8 are criteria. Each row resizes its name box, its weight box and its
+                // x cells.
+                for (int i = 9; i <= (this.y + 8); i++)
+                {
+                    expression = this.Controls.Find("tbv" + i, true).FirstOrDefault<Control>() as TextBox;
+                    TextBox box2 = this.Controls.Find("tbsatr" + i, true).FirstOrDefault<Control>() as TextBox;
+                    TextBox box1 = box2;
+                    Size size = new System.Drawing.Size(this.a, 20);
+                    box1.Size = size;
+                    expression.Size = size;
+                    for (int j = 9; j <= (this.x + 8); j++)
+                    {
+                        (this.Controls.Find("tb" + j + i, true).FirstOrDefault<Control>() as TextBox).Size = new System.Drawing.Size(this.a, 20);
+                    }
+                    // Progress here is (i-8)*100/(y+8), which stays below 100 for every row. For
+                    // example, y=4 gives 8, 16, 25 and 33.
+                    this.progressBar1.Value = ((i - 8) * 100) / (this.y + 8);
+                }
+
+                for (int k = 9; k <= (this.x + 8); k++)
+                {
+                    (this.Controls.Find("tbsoton" + k, true).FirstOrDefault<Control>() as TextBox).Size = new System.Drawing.Size(this.a, 20);
+                    this.progressBar1.Value = ((k - 8) * 100) / (this.x + 8);
+                }
+                this.textBox3.Text = this.a.ToString();
+            }
+            this.progressBar1.Visible = false;
+        }
+
+        private void button9_Click(object sender, EventArgs e)
+        {
+            this.progressBar1.Visible = true;
+            // Narrowing stops at 50, which is the lower end of the range that button8 widens up to
+            // 80.
+            if (this.a > 50)
+            {
+                this.a--;
+                for (int i = 9; i <= (this.y + 8); i++)
+                {
+                    TextBox expression = this.Controls.Find("tbv" + i, true).FirstOrDefault<Control>() as TextBox;
+                    TextBox box2 = this.Controls.Find("tbsatr" + i, true).FirstOrDefault<Control>() as TextBox;
+                    TextBox box1 = box2;
+                    Size size = new System.Drawing.Size(this.a, 20);
+                    box1.Size = size;
+                    expression.Size = size;
+                    for (int j = 9; j <= (this.x + 8); j++)
+                    {
+                        (this.Controls.Find("tb" + j + i, true).FirstOrDefault<Control>() as TextBox).Size = new System.Drawing.Size(this.a, 20);
+                    }
+                    this.progressBar1.Value = ((i - 8) * 100) / (this.y + 8);
+                 }
+                for (int k = 9; k <= (this.x + 8); k++)
+                {
+                    // The tbnnn and tbnr boxes are resized only while run_tester is set.
+                    if (this.run_tester)
+                    {
+                        TextBox textBox = this.Controls.Find("tbnnn" + k, true).FirstOrDefault<Control>() as TextBox;
+                        TextBox box2 = this.Controls.Find("tbnr" + k, true).FirstOrDefault<Control>() as TextBox;
+                        TextBox box1 = box2;
+                        Size size = new System.Drawing.Size(this.a, 20);
+                        box1.Size = size;
+                        textBox.Size = size;
+                    }
+                    (this.Controls.Find("tbsoton" + k, true).FirstOrDefault<Control>() as TextBox).Size = new System.Drawing.Size(this.a, 20);
+                    this.progressBar1.Value = ((k - 8) * 100) / (this.x + 8);
+                }
+                this.textBox3.Text = this.a.ToString();
+            }
+            this.progressBar1.Visible = false;
+        }
+
+        /// <summary>
+        /// This runs on the worker thread. New boxes are built here, but every Controls.Add and
+        /// progress update goes through Invoke onto the UI thread.
+        /// </summary>
+        private void BG_DoWork(object sender, DoWorkEventArgs e)
+        {
+            this.Invoke(new MethodInvoker(() =>
+            {
+                this.progressBar1.Visible = true;
+                // AutoScroll is off while boxes are added, and it is turned back on in the final
+                // Invoke.
+                this.panel1.AutoScroll = false;
+            }));
+            // Index 9 boxes are expected to exist already. Each new box is placed relative to the
+            // box before it, so the loops must run in ascending order.
+            for (int i = 10; i <= (this.x + 8); i++)
+            {
+                TextBox textBox = new TextBox();
+                TextBox expression = this.Controls.Find("tbsoton" + (i - 1), true).FirstOrDefault<Control>() as TextBox;
+                textBox.Size = new System.Drawing.Size(this.a, 20);
+                // Alternatives are stacked vertically, 25 px apart.
+                textBox.Location = new System.Drawing.Point(expression.Location.X, expression.Location.Y + 25);
+                textBox.BackColor = System.Drawing.Color.Aqua;
+                textBox.Name = "tbsoton" + i;
+                textBox.KeyDown += new KeyEventHandler(this.xKeyEvent);
+                textBox.Text = "گزینه" + (i - 8);
+                this.Invoke(new MethodInvoker(() =>
+                {
+                    this.panel1.Controls.Add(textBox);
+
+                    this.progressBar1.Value = ((i - 8) * 100) / (this.x + 8);
+                }));
+            }
+            for (int j = 10; j <= (this.y + 8); j++)
+            {
+                TextBox textBox2 = new TextBox();
+                TextBox expression = this.Controls.Find("tbsatr" + (j - 1), true).FirstOrDefault<Control>() as TextBox;
+                textBox2.Size = new System.Drawing.Size(this.a, 20);
+                // Criterion names, weight boxes and cells are laid out horizontally, 80 px apart.
+                textBox2.Location = new System.Drawing.Point(expression.Location.X + 80, expression.Location.Y);
+                textBox2.BackColor = System.Drawing.Color.Aqua;
+                textBox2.Name = "tbsatr" + j;
+                textBox2.KeyDown += new KeyEventHandler(this.xKeyEvent);
+                textBox2.Text = "معیار" + (j - 8);
+                this.Invoke(new MethodInvoker(() =>
+                {
+                    this.panel1.Controls.Add(textBox2);
+                }));
+            }
+            for (int k = 10; k <= (this.y + 8); k++)
+            {
+                TextBox textBox3 = new TextBox();
+                TextBox expression = this.Controls.Find("tbv" + (k - 1), true).FirstOrDefault<Control>() as TextBox;
+                textBox3.Size = new System.Drawing.Size(this.a, 20);
+                textBox3.Location = new System.Drawing.Point(expression.Location.X + 80, expression.Location.Y);
+                textBox3.BackColor = System.Drawing.Color.GreenYellow;
+                textBox3.TextAlign = HorizontalAlignment.Right;
+                textBox3.Name = "tbv" + k;
+                textBox3.KeyDown += new KeyEventHandler(this.xKeyEvent);
+                this.Invoke(new MethodInvoker(() =>
+                {
+                    this.panel1.Controls.Add(textBox3);
+                }));
+            }
+            for (int l = 10; l <= (this.y + 8); l++)
+            {
+                for (int m = 9; m <= (this.x + 8); m++)
+                {
+                    // Cancellation is checked only while cells are being created. Boxes added
+                    // before this point stay on the panel until BG_RunWorkerCompleted resets the
+                    // matrix.
+                    if (this.BG.CancellationPending)
+                    {
+                        e.Cancel = true;
+                        return;
+                    }
+                    TextBox tb = new TextBox();
+                    TextBox textBox5 = this.Controls.Find("tb" + m + (l - 1), true).FirstOrDefault<Control>() as TextBox;
+                    tb.Size = new System.Drawing.Size(this.a, 20);
+                    tb.Font = new Font("Microsoft Sans Serif", 8f, FontStyle.Regular, GraphicsUnit.Point, 0);
+                    tb.Location = new System.Drawing.Point(textBox5.Location.X + 80, textBox5.Location.Y);
+                    // Names join the column and row numbers with no separator. For example, column
+                    // 9 of row 10 becomes "tb910".
+                    tb.Name = "tb" + m + l;
+                    tb.KeyDown += new KeyEventHandler(this.xKeyEvent);
+                    tb.TextAlign = HorizontalAlignment.Right;
+                    this.Invoke(new MethodInvoker(() =>
+                    {
+                        this.panel1.Controls.Add(tb);
+                        this.progressBar1.Value = ((l - 8) * 100) / (this.y + 8);
+                    }));
+                  }
+            }
+            // Tab order puts alternatives from 1000, criterion names from 2000 and weights from
+            // 3000. Enter follows the same order through xKeyEvent.
+            int num4 = 0x3e8;
+            int num5 = 0x7d0;
+            int num6 = 0xbb8;
+            for (int n = 9; n <= (this.y + 8); n++)
+            {
+                (this.Controls.Find("tbsatr" + n, true).FirstOrDefault<Control>() as TextBox).TabIndex = num5;
+                num5++;
+                (this.Controls.Find("tbv" + n, true).FirstOrDefault<Control>() as TextBox).TabIndex = num6;
+                num6++;
+                // Alternatives are renumbered on every row pass, so num4 ends at 1000+x*y. It
+                // stays below the criterion range only while x*y is at most 1000.
+                for (int num7 = 9; num7 <= (this.x + 8); num7++)
+                {
+                    (this.Controls.Find("tbsoton" + num7, true).FirstOrDefault<Control>() as TextBox).TabIndex = num4;
+                    num4++;
+                }
+            }
+            this.Invoke(new MethodInvoker(() =>
+            {
+                this.progressBar1.Visible = false;
+                this.panel1.AutoScroll = true;
+                this.textBox4.Text = "ماتریس با موفقیت ساخته شد. حال ماتریس را مقدار دهی و وزن دهی و سپس روی دکمه محاسبه کلیک نمایید.میتوانید از Enter به جای TAB استفاده نمایید.";
+            }));
+        }
+
+        private void button10_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void BG_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            this.progressBar1.Value = e.ProgressPercentage;
+        }
+
+        private void BG_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            // On cancel the partially built matrix is cleared through reset_matris before the
+            // notice is shown.
+            if (e.Cancelled)
+            {
+                this.reset_matris();
+                MessageBox.Show("عملیات لغو گردید", "اعلان");
+            }
+            else if (e.Error != null)
+            {
+                MessageBox.Show("خطا: " + e.Error.Message);
+            }
+        }
+
+        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Each view is chosen by its display text. It refills the same cells from a flat array
+            // in row-major order: criterion row first, then alternative. This is the order
+            // checkboxok uses to fill array99.
+            if (this.comboBox1.SelectedItem.ToString() == "ماتریس تصمیم")
+            {
+                int num = 0;
+
+                for (int i = 9; i <= (this.y + 8); i++)
+                {
+                    for (int j = 9; j <= (this.x + 8); j++)
+                    {
+                        TextBox expression = this.Controls.Find("tb" + j + i, true).FirstOrDefault<Control>() as TextBox;
+                        expression.Text = this.array9[num].ToString();
+
+                        num++;
+                    }
+                }
+
+            }
+
+
+            if (this.comboBox1.SelectedItem.ToString() == "ماتریس نرمال شده")
+            {
+                int num2 = 0;
+                for (int i = 9; i <= (this.y + 8); i++)
+                {
+
+                    for (int j = 9; j <= (this.x + 8); j++)
+                    {
+
+                        TextBox expression = this.Controls.Find("tb" + j + i, true).FirstOrDefault<Control>() as TextBox;
+                        expression.Text = this.array99[num2].ToString();
+                        num2++;
+                    }
+
+                }
+               
+            }
+
+
+            if (this.comboBox1.SelectedItem.ToString() == "ماتریس وزن دهی شده")
+            {
+                int num3 = 0;
+                for (int i = 9; i <= (this.y + 8); i++)
+                {
+                    for (int j = 9; j <= (this.x + 8); j++)
+                    {
+                        TextBox expression = this.Controls.Find("tb" + j + i, true).FirstOrDefault<Control>() as TextBox;
+                        expression.Text = this.array98[num3].ToString();
+                        num3++;
+                    }
+                }
+               
+            }
+
+
+            // Positive and negative ideal view. Each criterion row shows array97 in column 9 and
+            // array96 in column 10, so this view needs at least two alternatives.
+            if (this.comboBox1.SelectedItem.ToString() == "راه حل بهینه مثبت و منفی")
+            {
+                int num4 = 0;
+               
+                for (int jh = 9; jh <= (this.y + 8); jh++)
+                {
+                    for (int k = 9; k <= (this.x + 8); k++)
+                    {
+                        TextBox expression = this.Controls.Find("tb" + k + jh, true).FirstOrDefault<Control>() as TextBox;
+                        expression.Text = "";
+                    }
+                    TextBox textBox = this.Controls.Find("tb" + 9 + jh, true).FirstOrDefault<Control>() as TextBox;
+                    textBox.Text = this.array97[num4].ToString();
+                  
+                    TextBox box1 = this.Controls.Find("tb" + 10 + jh, true).FirstOrDefault<Control>() as TextBox;
+                    box1.Text = this.array96[num4].ToString();
+                  
+
+                    num4++;
+                }
+               
+            }
+            // Distance view. Row 9 takes array95 and row 10 takes array94, one value per
+            // alternative, so it needs at least two criteria.
+            if (this.comboBox1.SelectedItem.ToString() == "اندازه فاصله مثبت و منفی")
+            {
+                int num5 = 0;
+
+                for (int i = 9; i <= (this.y + 8); i++)
+                {
+                    for (int j = 9; j <= (this.x + 8); j++)
+                    {
+                        TextBox expression = this.Controls.Find("tb" + j + i, true).FirstOrDefault<Control>() as TextBox;
+                        expression.Text = "";
+                    }
+                }
+
+                for (int k = 9; k <= (this.x + 8); k++)
+                {
+                    TextBox textBox2 = this.Controls.Find("tb" + k + 9, true).FirstOrDefault<Control>() as TextBox;
+                    textBox2.Text = this.array95[num5].ToString();
+                    
+                    TextBox box2 = this.Controls.Find("tb" + k + 10, true).FirstOrDefault<Control>() as TextBox;
+                    box2.Text = this.array94[num5].ToString();
+                    
+                    num5++;
+                }
+               
+            }
+        }
+
+        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Shannon entropy weighting. Each row i is one criterion, and its cells across columns j
+        /// are the alternatives.
+        /// </summary>
+        public void checkboxok()
+        {
+            int num = 0;
+            for (int i = 9; i <= (this.y + 8); i++)
+            {
+                double num2 = 0.0;
+                for (int j = 9; j <= (this.x + 8); j++)
+                {
+                    TextBox tb = this.Controls.Find("tb" + j + i, true).FirstOrDefault<Control>() as TextBox;
+
+                    // A zero is replaced by 1e-11 so that the p*ln(p) term below stays finite.
+                    if (double.Parse(tb.Text) == 0)
+                    {
+                        tb.Text = "0.00000000001";
+                    }
+
+                    // num2 is the row sum, which the normalisation below divides by.
+                    num2 += double.Parse(tb.Text);
+                }
+                double num3 = 0.0;
+                for (int k = 9; k <= (this.x + 8); k++)
+                {
+                    TextBox expression = this.Controls.Find("tb" + k + i, true).FirstOrDefault<Control>() as TextBox;
+                    // Normalised values are written back into the cells. The entropy loop then
+                    // reads these values, not the raw input, so the two loops must keep this
+                    // order.
+                    num3 = double.Parse(expression.Text) / num2;
+                    expression.Text = num3.ToString();
+                    // array99 keeps a copy rounded to 6 places for the normalised-matrix view.
+                    this.array99[num] = Math.Round(double.Parse(expression.Text), 6);
+                    num++;
+                }
+            }
+
+
+            double[] numArray = new double[this.y];
+            double num5 = 0.0;
+            double num6 = 0.0;
+            double num7 = 0.0;
+            for (int m = 9; m <= (this.y + 8); m++)
+            {
+                double num8 = 0.0;
+                // The constant is 1/ln(x), so x must be at least 2 for it to be finite. For x=3 it
+                // is about 0.9102.
+                num5 = 1.0 / Math.Log(this.x);
+                kkkkkk = num5;
+                for (int n = 9; n <= (this.x + 8); n++)
+                {
+                    num6 = double.Parse((this.Controls.Find("tb" + n + m, true).FirstOrDefault<Control>() as TextBox).Text);
+                    
+                    // Worked example: raw row 2, 6, 0 gives p ≈ 0.25, 0.75, 1.25e-12. The sum of
+                    // p*ln(p) is about -0.5623, so E ≈ 0.9102*0.5623 ≈ 0.5118.
+                    num8 += num6 * Math.Log(num6);
+                    
+                }
+                double num9 = -num5 * num8;
+                // The degree of diversification is d = 1 - E, which is about 0.4882 in the
+                // example. eejj keeps d before it is normalised.
+                this.eejj[m - 9] = 1.0 - num9;
+                numArray[m - 9] = 1.0 - num9;
+                num7 += numArray[m - 9];
+            }
+            for (int num10 = 9; num10 <= (this.y + 8); num10++)
+            {
+                
+                // Each weight is d divided by the sum of d over all criteria, rounded to 6 places.
+                // The weights therefore add up to about 1.
+                numArray[num10 - 9] = Math.Round((double)(numArray[num10 - 9] / num7), 6);
+                TextBox expression = this.Controls.Find("tbv" + num10, true).FirstOrDefault<Control>() as TextBox;
+                expression.Text = numArray[num10 - 9].ToString();
+            }
+        }
+
+        private void button11_Click(object sender, EventArgs e)
+        {
+            MessageBox.Show("با استفاده از تکنیک انتروپی شانون وزن دهی به صورت خودکار انجام می شود.", "اعلان");
+        }
+
+        private void سایتnorvenixToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Process.Start("http://vendor-site.example/entropy-shannon.html");
+            Process.Start("http://www.vendor-site.example");
+        }
+
+        private void فعالسازینرمافزارToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+           
+        }
+
+        private void button11_Click_1(object sender, EventArgs e)
+        {
+            SaveFileDialog dialog1 = new SaveFileDialog();
+            dialog1.Filter = "PNG Image|*.png|JPeg Image|*.jpg";
+            dialog1.Title = "Save Chart As Image File";
+            dialog1.FileName = "chart.png";
+            DialogResult result = dialog1.ShowDialog();
+            dialog1.RestoreDirectory = true;
+            if ((result == DialogResult.OK) && (dialog1.FileName != ""))
+            {
+                try
+                {
+                    if (dialog1.CheckPathExists)
+                    {
+                        // FilterIndex counts from 1: 1 is PNG and 2 is JPEG.
+                        if (dialog1.FilterIndex == 2)
+                        {
+                            this.chart1.SaveImage(dialog1.FileName, ChartImageFormat.Jpeg);
+                        }
+                        else if (dialog1.FilterIndex == 1)
+                        {
+                            this.chart1.SaveImage(dialog1.FileName, ChartImageFormat.Png);
+                        }
+                    }
+                    else
+                    {
+                        MessageBox.Show("آدرس مورد نظر وجود ندارد");
+                    }
+                }
+                catch (Exception exception1)
+                {
+                    // Any exception from writing the file is shown to the user instead of being
+                    // thrown.
+                    MessageBox.Show(exception1.Message);
+                }
+            }
+        }
+
+        private void radioButton3_CheckedChanged(object sender, EventArgs e)
+        {
+            this.chart1.Palette = ChartColorPalette.None;
+            this.chart1.Titles.Clear();
+            this.chart1.Titles.Add("نمودار میله ای افقی");
+            this.chart1.Series.Clear();
+            Series series1 = new Series();
+            series1.ChartType = SeriesChartType.Bar;
+            series1.IsVisibleInLegend = false;
+            // One bar per criterion. The label comes from the criterion name box and the value
+            // from the current text of its weight box.
+            for (int i = 9; i <= (this.y + 8); i++)
+            {
+                TextBox expression = this.Controls.Find("tbsatr" + i, true).FirstOrDefault<Control>() as TextBox;
+                TextBox textBox2 = this.Controls.Find("tbv" + i, true).FirstOrDefault<Control>() as TextBox;
+                string name = expression.Text;
+                series1.Points.AddXY(name, new object[] { textBox2.Text });
+            }
+            this.chart1.Series.Add(series1);
+        }
+
+        private void radioButton4_CheckedChanged(object sender, EventArgs e)
+        {
+            this.chart1.Palette = ChartColorPalette.None;
+            this.chart1.Titles.Clear();
+            this.chart1.Titles.Add("نمودار میله ای عمودی");
+            this.chart1.Series.Clear();
+            Series series1 = new Series();
+            series1.ChartType = SeriesChartType.Column;
+            series1.IsVisibleInLegend = false;
+            for (int i = 9; i <= (this.y + 8); i++)
+            {
+                TextBox expression = this.Controls.Find("tbsatr" + i, true).FirstOrDefault<Control>() as TextBox;
+                TextBox textBox2 = this.Controls.Find("tbv" + i, true).FirstOrDefault<Control>() as TextBox;
+                string name = expression.Text;
+                series1.Points.AddXY(name, new object[] { textBox2.Text });
+            }
+            this.chart1.Series.Add(series1);
+        }
+
+        private void xKeyEvent(object sender, KeyEventArgs e)
+        {
+            // Enter moves focus along the tab order like Tab does. Setting Handled stops the key
+            // from being processed further.
+            if ((e.KeyCode == Keys.Return) && (GetNextControl(this.ActiveControl, true) != null))
+            {
+                e.Handled = true;
+                GetNextControl(this.ActiveControl, true).Focus();
+            }
+        }
+
+        private void textBox1_KeyDown(object sender, KeyEventArgs e)
+        {
+            if ((e.KeyCode == Keys.Return) && (this.GetNextControl(this.ActiveControl, true) != null))
+            {
+                e.Handled = true;
+                this.GetNextControl(this.ActiveControl, true).Focus();
+            }
+        }
+
+        private void button10_Click_1(object sender, EventArgs e)
+        {
+            // When the saved setting does not match the activation value, Form2 opens. Otherwise
+            // only the already-active notice is shown.
+            if (Properties.Settings.Default.tb != "ent110")
+            {
+                Form2 form = new Form2();
+                form.ShowDialog();
+            }
+            else
+            {
+            MessageBox.Show("نرم افزار شما فعال گردیده است");
+            }
+        }
+    }
+}
