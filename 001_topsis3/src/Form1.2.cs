@@ -18,7 +18,7 @@ namespace topsis3
             {
                 MessageBox.Show("لطفا ابتدا ماتریس مورد نظر را بسازید ", "خطا");
             }
-            else if (Properties.Settings.Default.tbs != "EL110" & int.Parse(textBox2.Text) > 4)
+            else if (Properties.Settings.Default.tbs != "EL110" & int.Parse(textBox2.Text) >= 4)
             {
                 MessageBox.Show("لطفا ابتدا برنامه را فعال نمایید. حداکثر تعداد سطر و ستون قابل استفاده 4 می باشد", "اعلان");
             }
@@ -28,6 +28,7 @@ namespace topsis3
                 // the new column index. Example: y = 3 gives j = 12.
                 textBox2.Text = (y + 1).ToString();
                 y = int.Parse(textBox2.Text);
+                fit_arrays();
                 progressBar1.Visible = true;
                 int j = int.Parse(textBox2.Text) + 8;
                 var tb11 = new TextBox();

@@ -449,16 +449,12 @@ namespace topsis3
                         //پیدا کردن اولین بلندترین عدد
                         for (int j = 9; j <= x + 8; j++)
                         {
-                            // The j != i test skips the slot whose index matches the output
-                            // position, not an already chosen alternative; chosen ones are
-                            // excluded only by the large negative value.
-                            if (j != i)
+                            // Every alternative is compared; chosen ones are excluded by the large
+                            // negative value, and the strict test keeps the first on ties.
+                            if (max < boodandish[j - 9])
                             {
-                                if (max < boodandish[j - 9])
-                                {
-                                    max = boodandish[j - 9];
-                                    a = j;
-                                }
+                                max = boodandish[j - 9];
+                                a = j;
                             }
                             TextBox hh3 = this.Controls.Find("tbnnn" + i + "", true).FirstOrDefault() as TextBox;
                             TextBox hh4 = this.Controls.Find("tbnr" + i + "", true).FirstOrDefault() as TextBox;
@@ -580,9 +576,9 @@ namespace topsis3
         private void new_satr()
         {
             // Without the activation setting, a new alternative can only be added while the
-            // current count in textBox1 is at most 4.
+            // current count in textBox1 is below 4, so the trial never goes past 4.
             if (create_matris == false) { MessageBox.Show("لطفا ابتدا ماتریس مورد نظر را بسازید ", "خطا"); }
-            else if (Properties.Settings.Default.tbs != "EL110" & int.Parse(textBox1.Text) > 4) { MessageBox.Show("لطفا ابتدا برنامه را فعال نمایید. حداکثر تعداد سطر و ستون قابل استفاده 4 می باشد", "اعلان"); }
+            else if (Properties.Settings.Default.tbs != "EL110" & int.Parse(textBox1.Text) >= 4) { MessageBox.Show("لطفا ابتدا برنامه را فعال نمایید. حداکثر تعداد سطر و ستون قابل استفاده 4 می باشد", "اعلان"); }
             else
             {
             
@@ -592,6 +588,7 @@ namespace topsis3
                     // in every control name.
                     textBox1.Text = ((x + 1) + "");
                     x = int.Parse(textBox1.Text);
+                    fit_arrays();
                     int NUMBER = ((int.Parse(textBox1.Text)) + 8);
 
 

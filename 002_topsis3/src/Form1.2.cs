@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.Windows.Forms;
-using Microsoft.VisualBasic.PowerPacks;
 using System.Drawing;
 using System.Data.Sql;
 namespace topsis3

@@ -10,7 +10,6 @@ using System.Security.Cryptography;
 using System.Windows.Forms;
 using Word = Microsoft.Office.Interop.Word;
 using System.Windows.Forms.DataVisualization.Charting;
-using Microsoft.VisualBasic.PowerPacks;
 
 namespace topsis3
 {

@@ -224,7 +224,10 @@ namespace topsis3
         }
         private void شروعمجددToolStripMenuItem_Click(object sender, EventArgs e)
         {
-
+            if (MessageBox.Show("آیا مطمئن هستید", "هشدار", MessageBoxButtons.YesNo) == DialogResult.Yes)
+            {
+                reset_matris();
+            }
         }
 
         private void اضافهکردنگزینهToolStripMenuItem_Click(object sender, EventArgs e)
