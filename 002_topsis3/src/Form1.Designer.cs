@@ -113,7 +113,7 @@ namespace topsis3
             this.BG.RunWorkerCompleted += this.BG_RunWorkerCompleted;
 
             this.ClientSize = new Size(1027, 615);
-            this.Controls.AddRange(new Control[] { this.label1, this.textBox1, this.label2, this.textBox2, this.button1, this.button2,
+            this.Controls.AddRange(new Control[] { this.textBox1, this.textBox2, this.button1, this.label1, this.label2, this.button2,
                 this.button10, this.label3, this.button8,
                 this.textBox3, this.button9, this.comboBox1, this.button12, this.groupBox2, this.panel1, this.panel2, this.chart1,
                 this.progressBar1, this.textBox4, this.menuStrip1 });
