@@ -93,11 +93,12 @@ namespace topsis3
 
             this.button12 = NewButton("button12", "?", 990, 60, this.button11_Click);
             this.button12.Width = 25;
-            this.radioButton3 = new RadioButton { Name = "radioButton3", Text = "نمودار میله ای افقی", Location = new Point(10, 18), AutoSize = true };
+            this.radioButton3 = new RadioButton { Name = "radioButton3", Text = "نمودار میله ای افقی", Location = new Point(5, 18), AutoSize = true };
             this.radioButton3.CheckedChanged += this.radioButton3_CheckedChanged;
-            this.radioButton4 = new RadioButton { Name = "radioButton4", Text = "نمودار میله ای عمودی", Location = new Point(120, 18), AutoSize = true };
+            this.radioButton4 = new RadioButton { Name = "radioButton4", Text = "نمودار میله ای عمودی", Location = new Point(125, 18), AutoSize = true };
             this.radioButton4.CheckedChanged += this.radioButton4_CheckedChanged;
-            this.button11 = NewButton("button11", "ذخیره نمودار", 240, 14, this.button11_Click_1);
+            this.button11 = NewButton("button11", "ذخیره نمودار", 255, 14, this.button11_Click_1);
+            this.button11.Width = 75;
             this.groupBox2 = new GroupBox { Text = "نمودار", Location = new Point(680, 95), Size = new Size(335, 45) };
             this.groupBox2.Controls.AddRange(new Control[] { this.radioButton3, this.radioButton4, this.button11 });
 
