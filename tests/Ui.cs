@@ -7,6 +7,8 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using Xunit.Abstractions;
+using Xunit.Sdk;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -53,7 +55,6 @@ namespace topsis3.Tests
             try
             {
                 form.Show();
-                Pump(() => !Dialogs.Any() || form.Visible);
                 test(form);
             }
             finally
@@ -144,6 +145,17 @@ namespace topsis3.Tests
                 yield return control;
                 foreach (Control child in All(control)) yield return child;
             }
+        }
+    }
+
+    /// <summary>
+    /// Runs a class's tests by name: the exports share the trial counter of the fresh profile.
+    /// </summary>
+    public class ByName : ITestCaseOrderer
+    {
+        public IEnumerable<T> OrderTestCases<T>(IEnumerable<T> testCases) where T : ITestCase
+        {
+            return testCases.OrderBy(c => c.TestMethod.Method.Name, StringComparer.Ordinal);
         }
     }
 }

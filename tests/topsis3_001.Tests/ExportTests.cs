@@ -1,24 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Xunit;
-using Xunit.Abstractions;
-using Xunit.Sdk;
 
 namespace topsis3.Tests
 {
-    /// <summary>
-    /// Runs a class's tests by name: the exports share the trial counter of the fresh profile.
-    /// </summary>
-    public class ByName : ITestCaseOrderer
-    {
-        public IEnumerable<T> OrderTestCases<T>(IEnumerable<T> testCases) where T : ITestCase
-        {
-            return testCases.OrderBy(c => c.TestMethod.Method.Name, StringComparer.Ordinal);
-        }
-    }
-
     /// <summary>
     /// Excel and Word exports of the example, in the order the trial's five capped uses allow.
     /// </summary>

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
@@ -7,8 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using Xunit;
-using Xunit.Abstractions;
-using Xunit.Sdk;
 
 namespace topsis3.Tests
 {
@@ -295,17 +292,6 @@ namespace topsis3.Tests
                 Assert.True(form.Visible);
                 Assert.Equal("هشدار: آیا مطمئن هستید", Ui.Dialogs.Last());
             });
-        }
-    }
-
-    /// <summary>
-    /// Runs a class's tests by name: the exports share the trial counter of the fresh profile.
-    /// </summary>
-    public class ByName : ITestCaseOrderer
-    {
-        public IEnumerable<T> OrderTestCases<T>(IEnumerable<T> testCases) where T : ITestCase
-        {
-            return testCases.OrderBy(c => c.TestMethod.Method.Name, StringComparer.Ordinal);
         }
     }
 
