@@ -7,7 +7,7 @@ namespace topsis3
     /// </summary>
     public class AboutBox1 : NoteForm
     {
-        public AboutBox1() : base("درباره", Application.ProductName + "\nنسخه " + Application.ProductVersion)
+        public AboutBox1() : base("درباره", Application.ProductName + "\nنسخه " + typeof(AboutBox1).Assembly.GetName().Version)
         {
         }
     }
