@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
+using static topsis3.DesignerParts;
 
 namespace topsis3
 {
@@ -155,21 +156,6 @@ namespace topsis3
             this.Text = "ELECTRE";
             this.FormClosing += this.Form1_FormClosing;
             this.Load += this.Form1_Load;
-        }
-
-        private static ToolStripMenuItem NewMenu(string text, System.EventHandler click, params ToolStripItem[] items)
-        {
-            ToolStripMenuItem item = new ToolStripMenuItem(text);
-            item.DropDownItems.AddRange(items);
-            if (click != null) item.Click += click;
-            return item;
-        }
-
-        private static Button NewButton(string name, string text, int left, int top, System.EventHandler click)
-        {
-            Button button = new Button { Name = name, Text = text, Location = new Point(left, top), Size = new Size(100, 25) };
-            button.Click += click;
-            return button;
         }
     }
 }
