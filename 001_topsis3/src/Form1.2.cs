@@ -77,6 +77,8 @@ namespace topsis3
                 CheckBox tb6 = (this.Controls.Find("chk" + (j - 9), true).FirstOrDefault() as CheckBox);
                 chk.Location = new Point(tb6.Location.X + 80, tb6.Location.Y);
                 chk.Name = "chk" + (j - 9 + 1);
+                chk.RightToLeft = RightToLeft.No;
+                chk.CheckAlign = ContentAlignment.MiddleRight;
                 this.panel1.Controls.Add(chk);
             }
             progressBar1.Visible = false;

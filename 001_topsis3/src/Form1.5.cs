@@ -284,6 +284,8 @@ namespace topsis3
                 // controls use 9-based ones; button8_Click looks them up as "chk" + (j - 8).
                 chk.Left = 26 + j * 80;
                 chk.Name = "chk" + (j + 1);
+                chk.RightToLeft = RightToLeft.No;
+                chk.CheckAlign = ContentAlignment.MiddleRight;
 
                 this.Invoke((MethodInvoker)(() =>
                 {
