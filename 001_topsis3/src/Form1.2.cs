@@ -119,15 +119,15 @@ namespace topsis3
                     // Row index comes first in the cell name, so this removes the cell in column i
                     // of the dying row.
                     TextBox tb = (this.Controls.Find("tb" + i4 + "-" + i, true).FirstOrDefault() as TextBox);
-                    panel1.Controls.Remove(tb);
+                    tb?.Dispose();
                     // The row name and the two result fields do not depend on i. Only the first
                     // pass finds them, and later passes look up names that are already gone.
                     TextBox tb54 = (this.Controls.Find("tbsoton" + i4 , true).FirstOrDefault() as TextBox);
-                    panel1.Controls.Remove(tb54);
+                    tb54?.Dispose();
                     TextBox tb563 = (this.Controls.Find("tbnr" + i4, true).FirstOrDefault() as TextBox);
-                    panel2.Controls.Remove(tb563);
+                    tb563?.Dispose();
                     TextBox tb5634 = (this.Controls.Find("tbnnn" + i4, true).FirstOrDefault() as TextBox);
-                    panel2.Controls.Remove(tb5634);
+                    tb5634?.Dispose();
                     progressBar1.Value = (i * 100) / (y + 8);
                 }
             }
@@ -166,14 +166,14 @@ namespace topsis3
                 {
                     int i4 = Convert.ToInt32(textBox2.Text) + 9;
                     TextBox tb = (this.Controls.Find("tb" + i + "-" + i4, true).FirstOrDefault() as TextBox);
-                    panel1.Controls.Remove(tb);
+                    tb?.Dispose();
                     TextBox tb311 = (this.Controls.Find("tbsatr" + i4, true).FirstOrDefault() as TextBox);
-                    panel1.Controls.Remove(tb311);
+                    tb311?.Dispose();
                     TextBox tb60 = (this.Controls.Find("tbv" + i4, true).FirstOrDefault() as TextBox);
-                    panel1.Controls.Remove(tb60);
+                    tb60?.Dispose();
                     // The checkbox number is the criterion number, i4 - 8.
                     CheckBox chk = (this.Controls.Find("chk" + (i4 - 8), true).FirstOrDefault() as CheckBox);
-                    panel1.Controls.Remove(chk);
+                    chk?.Dispose();
                     progressBar1.Value = (i * 100) / (x + 8);
                 }
             }
@@ -326,6 +326,7 @@ namespace topsis3
                 doc.PrintPage += new PrintPageEventHandler(PrintDocumentOnPrintPage);
                 doc.PrinterSettings = printDialog1.PrinterSettings;
                 doc.Print();
+                doc.Dispose();
             }
         }
 

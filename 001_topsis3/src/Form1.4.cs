@@ -19,8 +19,10 @@ namespace topsis3
                 try
                 {
                     reset_matris();                  
-                    if (ofile.OpenFile() != null)
+                    System.IO.Stream chosen = ofile.OpenFile();
+                    if (chosen != null)
                     {
+                        chosen.Dispose();
                         Microsoft.Office.Interop.Excel.Application excel;
                         Microsoft.Office.Interop.Excel.Workbook worKbooK;
 
@@ -45,7 +47,7 @@ namespace topsis3
                       
                             for (int j = 9; j <= (y + 8); j++)
                             {
-                                progressBar1.Visible = true; progressBar1.Value = ((j - 8) * 100) / (y + 8);
+                                progressBar1.Visible = true; progressBar1.Value = ((j - 8) * 100) / y;
                                 CheckBox chk = this.Controls.Find("chk" + (j - 8), true).FirstOrDefault() as CheckBox;
                                 // Only the exact text "بله" in row 8 ticks the checkbox. Any other
                                 // value, including an empty cell, clears it.

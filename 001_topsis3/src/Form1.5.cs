@@ -51,12 +51,14 @@ namespace topsis3
         {
             Form4 MYFORM = new Form4();
             MYFORM.ShowDialog();
+            MYFORM.Dispose();
         }
 
         private void دربارهToolStripMenuItem_Click_1(object sender, EventArgs e)
         {
             AboutBox1 MYFORM = new AboutBox1();
             MYFORM.ShowDialog();
+            MYFORM.Dispose();
         }
 
         private void خریدنرمافزارToolStripMenuItem_Click(object sender, EventArgs e)
@@ -114,9 +116,8 @@ namespace topsis3
                         TextBox tb = (this.Controls.Find("tb" + i + "-" + j, true).FirstOrDefault() as TextBox);
                         tb.Size = new Size(a, 20);
                     }
-                    // Dividing by y + 8 instead of y keeps the bar below 100; with y = 4 the last
-                    // row gives 4 * 100 / 12 = 33.
-                    progressBar1.Value = (j - 8) * 100 / (y + 8);
+                    // The last row brings the bar to 100; with y = 4 the rows give 25, 50, 75, 100.
+                    progressBar1.Value = (j - 8) * 100 / y;
                 }
                 for (int i = 9; i <= x + 8; i++)
                 {
@@ -131,7 +132,7 @@ namespace topsis3
                     }
                     TextBox tbsoton = (this.Controls.Find("tbsoton" + i, true).FirstOrDefault() as TextBox);
                     tbsoton.Size = new Size(a, 20);
-                    progressBar1.Value = (i - 8) * 100 / (x + 8);
+                    progressBar1.Value = (i - 8) * 100 / x;
                 }
                 textBox3.Text = a.ToString();
 
@@ -162,7 +163,7 @@ namespace topsis3
                         TextBox tb = (this.Controls.Find("tb" + i + "-" + j, true).FirstOrDefault() as TextBox);
                         tb.Size = new Size(a, 20);
                     }
-                    progressBar1.Value = (j - 8) * 100 / (y + 8);
+                    progressBar1.Value = (j - 8) * 100 / y;
                 }
                 for (int i = 9; i <= x + 8; i++)
                 {
@@ -175,7 +176,7 @@ namespace topsis3
                     }
                     TextBox tbsoton = (this.Controls.Find("tbsoton" + i, true).FirstOrDefault() as TextBox);
                     tbsoton.Size = new Size(a, 20);
-                    progressBar1.Value = (i - 8) * 100 / (x + 8);
+                    progressBar1.Value = (i - 8) * 100 / x;
                 }
                 textBox3.Text = a.ToString();
             }
@@ -211,7 +212,7 @@ namespace topsis3
                 this.Invoke((MethodInvoker)(() =>
                 {
                     panel1.Controls.Add(tb_name);
-                    progressBar1.Value = (i - 8) * 100 / (x + 8);
+                    progressBar1.Value = (i - 8) * 100 / x;
                 }));
             }
             for (int i = 10; i <= y + 8; i++)
@@ -271,7 +272,7 @@ namespace topsis3
                     this.Invoke((MethodInvoker)(() =>
                     {
                         panel1.Controls.Add(tb);
-                        progressBar1.Value = (j - 8) * 100 / (y + 8);
+                        progressBar1.Value = (j - 8) * 100 / y;
                     }));
 
                 }
@@ -300,25 +301,28 @@ namespace topsis3
             int m = 1000;
             int l = 2000;
             int o = 3000;
-            for (int i = 9; i <= y + 8; i++)
+            this.Invoke((MethodInvoker)(() =>
             {
-                TextBox tbsatr = (this.Controls.Find("tbsatr" + i, true).FirstOrDefault() as TextBox);
-
-                tbsatr.TabIndex = l;
-                l++;
-
-                TextBox tbv = (this.Controls.Find("tbv" + i, true).FirstOrDefault() as TextBox);
-                tbv.TabIndex = o;
-                o++;
-                for (int j = 9; j <= x + 8; j++)
+                for (int i = 9; i <= y + 8; i++)
                 {
-                    TextBox tbsoton = (this.Controls.Find("tbsoton" + j, true).FirstOrDefault() as TextBox);
+                    TextBox tbsatr = (this.Controls.Find("tbsatr" + i, true).FirstOrDefault() as TextBox);
 
-                    tbsoton.TabIndex = m;
-                    m++;
+                    tbsatr.TabIndex = l;
+                    l++;
+
+                    TextBox tbv = (this.Controls.Find("tbv" + i, true).FirstOrDefault() as TextBox);
+                    tbv.TabIndex = o;
+                    o++;
+                    for (int j = 9; j <= x + 8; j++)
+                    {
+                        TextBox tbsoton = (this.Controls.Find("tbsoton" + j, true).FirstOrDefault() as TextBox);
+
+                        tbsoton.TabIndex = m;
+                        m++;
+                    }
+
                 }
-
-            }
+            }));
 
             // done
             this.Invoke((MethodInvoker)(() =>
@@ -503,11 +507,10 @@ namespace topsis3
 
 
                 ind = 0;
-                // Restoring uses textBox2 and textBox1 as the grid size instead of y and x. The
-                // two pairs must agree, or c2 is read out of range.
-                for (int i = 9; i <= int.Parse(textBox2.Text) + 8; i++)
+                // Restoring walks the grid in the same order as the copy into c2.
+                for (int i = 9; i <= y + 8; i++)
                 {
-                    for (int j = 9; j <= int.Parse(textBox1.Text) + 8; j++)
+                    for (int j = 9; j <= x + 8; j++)
                     {
                         TextBox c = (this.Controls.Find("tb" + j + "-" + i, true).FirstOrDefault() as TextBox);
                         c.Text = c2[ind].ToString();
@@ -541,10 +544,8 @@ namespace topsis3
             dlg.Filter = "PNG Image|*.png|JPeg Image|*.jpg";
             dlg.Title = "Save Chart As Image File";
             dlg.FileName = "chart.png";
-            DialogResult r = dlg.ShowDialog();
-            // RestoreDirectory is set after ShowDialog, so it does not affect the dialog that has
-            // just closed.
             dlg.RestoreDirectory = true;
+            DialogResult r = dlg.ShowDialog();
             if ((r == DialogResult.OK) && (dlg.FileName != ""))
             {
                 try

@@ -406,9 +406,9 @@ namespace topsis3
                         // Earlier result boxes are removed first so that rerunning the calculation
                         // does not stack duplicate controls with the same names.
                         TextBox hh1 = this.Controls.Find("tbnnn" + i + "", true).FirstOrDefault() as TextBox;
-                        panel2.Controls.Remove(hh1);
+                        hh1?.Dispose();
                         TextBox hh2 = this.Controls.Find("tbnr" + i + "", true).FirstOrDefault() as TextBox;
-                        panel2.Controls.Remove(hh2);
+                        hh2?.Dispose();
                     }
                     panel1.AutoScroll = false;
                     for (int i = 9; i <= x + 8; i++)
@@ -522,14 +522,14 @@ namespace topsis3
                 TextBox tbsatr = this.Controls.Find("tbsatr" + j + "", true).FirstOrDefault() as TextBox;
                 // Matrix, weight and direction controls must be removed before x and y are
                 // cleared, because the loop bounds come from them.
-                this.panel1.Controls.Remove(chk);
-                this.panel1.Controls.Remove(tbs);
-                this.panel1.Controls.Remove(tbsatr);
+                chk?.Dispose();
+                tbs?.Dispose();
+                tbsatr?.Dispose();
 
                 for (int i = 9; i <= x + 8; i++)
                 {
                     TextBox textboxmatriks = this.Controls.Find("tb" + i + "-" + j + "", true).FirstOrDefault() as TextBox;
-                    this.panel1.Controls.Remove(textboxmatriks);
+                    textboxmatriks?.Dispose();
                 }
                 progressBar1.Value = (j * 100) / (y + 8);
 
@@ -542,11 +542,11 @@ namespace topsis3
                 { TextBox tbgg = this.Controls.Find("tbnnn" + j + "", true).FirstOrDefault() as TextBox;
                 TextBox tbgg2 = this.Controls.Find("tbnr" + j + "", true).FirstOrDefault() as TextBox;
 
-                this.panel2.Controls.Remove(tbgg);
-                this.panel2.Controls.Remove(tbgg2);
+                tbgg?.Dispose();
+                tbgg2?.Dispose();
                 }
                 TextBox tbs = this.Controls.Find("tbsoton" + j + "", true).FirstOrDefault() as TextBox;
-                this.panel1.Controls.Remove(tbs);
+                tbs?.Dispose();
                 progressBar1.Value = (j * 100) / (x + 8);
             }
             x = 0;

@@ -19,6 +19,7 @@ namespace topsis3
         {
             AboutBox1 box1 = new AboutBox1();
             box1.ShowDialog();
+            box1.Dispose();
         }
 
         private void خریدنرمافزارToolStripMenuItem_Click(object sender, EventArgs e)
@@ -57,7 +58,7 @@ namespace topsis3
         {
             this.progressBar1.Visible = true;
             // The cell width a is kept between 50 and 80. Each click widens every criterion,
-            // weight, cell and alternative box by one pixel.
+            // weight, cell, alternative and result box by one pixel.
             if (this.a < 80)
             {
                 this.a++;
@@ -76,15 +77,21 @@ namespace topsis3
                     {
                         (this.Controls.Find("tb" + j + i, true).FirstOrDefault<Control>() as TextBox).Size = new System.Drawing.Size(this.a, 20);
                     }
-                    // Progress here is (i-8)*100/(y+8), which stays below 100 for every row. For
-                    // example, y=4 gives 8, 16, 25 and 33.
-                    this.progressBar1.Value = ((i - 8) * 100) / (this.y + 8);
+                    // Progress here is (i-8)*100/y, which reaches 100 on the last row. For example,
+                    // y=4 gives 25, 50, 75 and 100.
+                    this.progressBar1.Value = ((i - 8) * 100) / this.y;
                 }
 
                 for (int k = 9; k <= (this.x + 8); k++)
                 {
+                    // The result boxes exist only while run_tester is set.
+                    if (this.run_tester)
+                    {
+                        (this.Controls.Find("tbnnn" + k, true).FirstOrDefault<Control>() as TextBox).Size = new System.Drawing.Size(this.a, 20);
+                        (this.Controls.Find("tbnr" + k, true).FirstOrDefault<Control>() as TextBox).Size = new System.Drawing.Size(this.a, 20);
+                    }
                     (this.Controls.Find("tbsoton" + k, true).FirstOrDefault<Control>() as TextBox).Size = new System.Drawing.Size(this.a, 20);
-                    this.progressBar1.Value = ((k - 8) * 100) / (this.x + 8);
+                    this.progressBar1.Value = ((k - 8) * 100) / this.x;
                 }
                 this.textBox3.Text = this.a.ToString();
             }
@@ -111,7 +118,7 @@ namespace topsis3
                     {
                         (this.Controls.Find("tb" + j + i, true).FirstOrDefault<Control>() as TextBox).Size = new System.Drawing.Size(this.a, 20);
                     }
-                    this.progressBar1.Value = ((i - 8) * 100) / (this.y + 8);
+                    this.progressBar1.Value = ((i - 8) * 100) / this.y;
                  }
                 for (int k = 9; k <= (this.x + 8); k++)
                 {
@@ -126,7 +133,7 @@ namespace topsis3
                         textBox.Size = size;
                     }
                     (this.Controls.Find("tbsoton" + k, true).FirstOrDefault<Control>() as TextBox).Size = new System.Drawing.Size(this.a, 20);
-                    this.progressBar1.Value = ((k - 8) * 100) / (this.x + 8);
+                    this.progressBar1.Value = ((k - 8) * 100) / this.x;
                 }
                 this.textBox3.Text = this.a.ToString();
             }
@@ -134,8 +141,8 @@ namespace topsis3
         }
 
         /// <summary>
-        /// This runs on the worker thread. New boxes are built here, but every Controls.Add and
-        /// progress update goes through Invoke onto the UI thread.
+        /// This runs on the worker thread. New boxes are built here, but every Controls.Add,
+        /// progress update and the tab order go through Invoke onto the UI thread.
         /// </summary>
         private void BG_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -163,7 +170,7 @@ namespace topsis3
                 {
                     this.panel1.Controls.Add(textBox);
 
-                    this.progressBar1.Value = ((i - 8) * 100) / (this.x + 8);
+                    this.progressBar1.Value = ((i - 8) * 100) / this.x;
                 }));
             }
             for (int j = 10; j <= (this.y + 8); j++)
@@ -222,7 +229,7 @@ namespace topsis3
                     this.Invoke(new MethodInvoker(() =>
                     {
                         this.panel1.Controls.Add(tb);
-                        this.progressBar1.Value = ((l - 8) * 100) / (this.y + 8);
+                        this.progressBar1.Value = ((l - 8) * 100) / this.y;
                     }));
                   }
             }
@@ -231,20 +238,23 @@ namespace topsis3
             int num4 = 0x3e8;
             int num5 = 0x7d0;
             int num6 = 0xbb8;
-            for (int n = 9; n <= (this.y + 8); n++)
+            this.Invoke(new MethodInvoker(() =>
             {
-                (this.Controls.Find("tbsatr" + n, true).FirstOrDefault<Control>() as TextBox).TabIndex = num5;
-                num5++;
-                (this.Controls.Find("tbv" + n, true).FirstOrDefault<Control>() as TextBox).TabIndex = num6;
-                num6++;
-                // Alternatives are renumbered on every row pass, so num4 ends at 1000+x*y. It
-                // stays below the criterion range only while x*y is at most 1000.
-                for (int num7 = 9; num7 <= (this.x + 8); num7++)
+                for (int n = 9; n <= (this.y + 8); n++)
                 {
-                    (this.Controls.Find("tbsoton" + num7, true).FirstOrDefault<Control>() as TextBox).TabIndex = num4;
-                    num4++;
+                    (this.Controls.Find("tbsatr" + n, true).FirstOrDefault<Control>() as TextBox).TabIndex = num5;
+                    num5++;
+                    (this.Controls.Find("tbv" + n, true).FirstOrDefault<Control>() as TextBox).TabIndex = num6;
+                    num6++;
+                    // Alternatives are renumbered on every row pass, so num4 ends at 1000+x*y. It
+                    // stays below the criterion range only while x*y is at most 1000.
+                    for (int num7 = 9; num7 <= (this.x + 8); num7++)
+                    {
+                        (this.Controls.Find("tbsoton" + num7, true).FirstOrDefault<Control>() as TextBox).TabIndex = num4;
+                        num4++;
+                    }
                 }
-            }
+            }));
             this.Invoke(new MethodInvoker(() =>
             {
                 this.progressBar1.Visible = false;
@@ -491,8 +501,8 @@ namespace topsis3
             dialog1.Filter = "PNG Image|*.png|JPeg Image|*.jpg";
             dialog1.Title = "Save Chart As Image File";
             dialog1.FileName = "chart.png";
-            DialogResult result = dialog1.ShowDialog();
             dialog1.RestoreDirectory = true;
+            DialogResult result = dialog1.ShowDialog();
             if ((result == DialogResult.OK) && (dialog1.FileName != ""))
             {
                 try

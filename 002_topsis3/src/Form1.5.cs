@@ -164,12 +164,12 @@ namespace topsis3
                 textBox1.Text = (x - 1).ToString();
                 x = int.Parse(textBox1.Text);
                 int i4 = x + 9;
-                panel1.Controls.Remove(this.Controls.Find("tbsoton" + i4, true).FirstOrDefault());
-                panel2.Controls.Remove(this.Controls.Find("tbnr" + i4, true).FirstOrDefault());
-                panel2.Controls.Remove(this.Controls.Find("tbnnn" + i4, true).FirstOrDefault());
+                this.Controls.Find("tbsoton" + i4, true).FirstOrDefault()?.Dispose();
+                this.Controls.Find("tbnr" + i4, true).FirstOrDefault()?.Dispose();
+                this.Controls.Find("tbnnn" + i4, true).FirstOrDefault()?.Dispose();
                 for (int i = 9; i <= (y + 8); i++)
                 {
-                    panel1.Controls.Remove(this.Controls.Find("tb" + i4 + i, true).FirstOrDefault());
+                    this.Controls.Find("tb" + i4 + i, true).FirstOrDefault()?.Dispose();
                 }
             }
             textBox4.Text = "لطفا بعد از تکمیل ماتریس روی دکمه محاسبه کلیک نمایید.";
@@ -185,18 +185,18 @@ namespace topsis3
             create_matris = false;
             for (int j = 9; j <= y + 8; j++)
             {
-                panel1.Controls.Remove(this.Controls.Find("tbv" + j, true).FirstOrDefault());
-                panel1.Controls.Remove(this.Controls.Find("tbsatr" + j, true).FirstOrDefault());
+                this.Controls.Find("tbv" + j, true).FirstOrDefault()?.Dispose();
+                this.Controls.Find("tbsatr" + j, true).FirstOrDefault()?.Dispose();
                 for (int i = 9; i <= x + 8; i++)
                 {
-                    panel1.Controls.Remove(this.Controls.Find("tb" + i + j, true).FirstOrDefault());
+                    this.Controls.Find("tb" + i + j, true).FirstOrDefault()?.Dispose();
                 }
             }
             for (int j = 9; j <= x + 8; j++)
             {
-                panel2.Controls.Remove(this.Controls.Find("tbnnn" + j, true).FirstOrDefault());
-                panel2.Controls.Remove(this.Controls.Find("tbnr" + j, true).FirstOrDefault());
-                panel1.Controls.Remove(this.Controls.Find("tbsoton" + j, true).FirstOrDefault());
+                this.Controls.Find("tbnnn" + j, true).FirstOrDefault()?.Dispose();
+                this.Controls.Find("tbnr" + j, true).FirstOrDefault()?.Dispose();
+                this.Controls.Find("tbsoton" + j, true).FirstOrDefault()?.Dispose();
             }
             x = 0;
             y = 0;
@@ -251,7 +251,7 @@ namespace topsis3
                     array96[i - 9] = Math.Min(array96[i - 9], array98[u]);
                     u++;
                 }
-                progressBar1.Value = ((i - 8) * 100) / (y + 8);
+                progressBar1.Value = ((i - 8) * 100) / y;
             }
 
             double[] closeness = new double[x];
@@ -271,8 +271,8 @@ namespace topsis3
             // Earlier result boxes are removed first, so a rerun does not stack duplicates.
             for (int i = 9; i <= x + 8; i++)
             {
-                panel2.Controls.Remove(this.Controls.Find("tbnnn" + i, true).FirstOrDefault());
-                panel2.Controls.Remove(this.Controls.Find("tbnr" + i, true).FirstOrDefault());
+                this.Controls.Find("tbnnn" + i, true).FirstOrDefault()?.Dispose();
+                this.Controls.Find("tbnr" + i, true).FirstOrDefault()?.Dispose();
             }
             TextBox hh = this.Controls.Find("tbv9", true).FirstOrDefault() as TextBox;
             for (int i = 9; i <= x + 8; i++)

@@ -42,13 +42,13 @@ namespace topsis3
                     // 13.
                     int j = (int.Parse(textBox2.Text) + 9);
                     var control = this.Controls.Find("tb" + i + j, true).FirstOrDefault() as TextBox;
-                    panel1.Controls.Remove(control);
+                    control?.Dispose();
 
                     var control1 = this.Controls.Find("tbsatr" + j, true).FirstOrDefault() as TextBox;
-                    panel1.Controls.Remove(control1);
+                    control1?.Dispose();
 
                     var control2 = this.Controls.Find("tbv" + j, true).FirstOrDefault() as TextBox;
-                    panel1.Controls.Remove(control2);
+                    control2?.Dispose();
 
                     // i never exceeds x+8, so the value ends at exactly 100. It starts high
                     // because i begins at 9. For example, with x=2 the values are 90 and then 100.
@@ -219,7 +219,7 @@ namespace topsis3
                 d.PrintPage += new PrintPageEventHandler(PrintDocumentOnPrintPage);
                 d.PrinterSettings = printDialog1.PrinterSettings;
                 d.Print();
-
+                d.Dispose();
             }
         }
         private void شروعمجددToolStripMenuItem_Click(object sender, EventArgs e)

@@ -1,6 +1,6 @@
 // Stand-in for Word's interop assembly (Office is not served here and there is no COM). It holds
 // only the members the programs call. A document is a list of paragraphs, a table standing where
-// its paragraph stands; SaveAs writes them in reading order: each non-empty paragraph as a line,
+// its paragraph stands; SaveAs writes them, in any format asked, in reading order: each non-empty paragraph as a line,
 // each table as rows of tab-separated cells.
 using System.Collections.Generic;
 using System.IO;
@@ -13,6 +13,7 @@ namespace Microsoft.Office.Interop.Word
     public enum WdParagraphAlignment { wdAlignParagraphCenter = 1 }
     public enum WdCollapseDirection { wdCollapseEnd = 0 }
     public enum WdSaveOptions { wdDoNotSaveChanges = 0 }
+    public enum WdSaveFormat { wdFormatDocument = 0, wdFormatDocumentDefault = 16 }
 
     public class Application
     {
@@ -44,7 +45,7 @@ namespace Microsoft.Office.Interop.Word
         public Paragraphs Paragraphs { get; }
         public Tables Tables { get; }
 
-        public void SaveAs(ref object fileName)
+        public void SaveAs(ref object fileName, ref object fileFormat)
         {
             var lines = new List<string>();
             foreach (Paragraph paragraph in List)
@@ -63,7 +64,7 @@ namespace Microsoft.Office.Interop.Word
             ref object saveAsAoceLetter, ref object encoding, ref object insertLineBreaks,
             ref object allowSubstitutions, ref object lineEnding, ref object addBiDiMarks)
         {
-            SaveAs(ref fileName);
+            SaveAs(ref fileName, ref fileFormat);
         }
 
         public void Close(ref object saveChanges, ref object originalFormat, ref object routeDocument) { }

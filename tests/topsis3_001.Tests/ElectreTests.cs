@@ -183,6 +183,11 @@ namespace topsis3.Tests
                 Assert.Equal(new[] { "0.248061", "0.676889", "0.07505" }, Texts(form, "tbv", 3));
                 Assert.Equal(new[] { "2", "1", "0" }, Texts(form, "tbnr", 3));
                 Assert.Equal("9", Ui.Box(form, Cell(9, 10)).Text);
+                // The count box edited after the build: the entered values still come back.
+                Ui.Box(form, "textBox1").Text = "2";
+                Ui.Click(form, "button2");
+                Assert.Equal(new[] { "9", "6", "8" }, new[] { 9, 10, 11 }.Select(j => Ui.Box(form, Cell(11, j)).Text));
+                Assert.Equal(new[] { "2", "1", "0" }, Texts(form, "tbnr", 3));
             });
         }
 
