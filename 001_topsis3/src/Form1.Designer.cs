@@ -9,7 +9,7 @@ namespace topsis3
     public partial class Form1 : Form
     {
         /// <summary>
-        /// Number of criteria (x, the number of alternatives, is in Form1.7).
+        /// Number of criteria (x, the number of alternatives, is in Form1.Matrices).
         /// </summary>
         public int y;
 
