@@ -75,17 +75,17 @@ namespace topsis3
         /// </summary>
         private void fit_arrays()
         {
-            Array.Resize(ref array5, x);
-            Array.Resize(ref array9, x * y);
-            Array.Resize(ref array98, x * y);
-            Array.Resize(ref array99, x * y);
-            if (cccc == null || cccc.GetLength(0) < x)
+            Array.Resize(ref dominance_counts, x);
+            Array.Resize(ref decision_values, x * y);
+            Array.Resize(ref weighted_values, x * y);
+            Array.Resize(ref normalized_values, x * y);
+            if (concordance == null || concordance.GetLength(0) < x)
             {
-                cccc = new double[x, x];
-                dddd = new double[x, x];
-                bbbb = new double[x, x];
-                hhhh = new double[x, x];
-                zzzz = new double[x, x];
+                concordance = new double[x, x];
+                discordance = new double[x, x];
+                boolean_concordance = new double[x, x];
+                boolean_discordance = new double[x, x];
+                final_dominance = new double[x, x];
             }
         }
     }

@@ -23,8 +23,8 @@ namespace topsis3
         private bool open_file;
 
         // Results of the last calculation, sized by fit_arrays to the matrix.
-        private double[] array5, array9, array98, array99;
-        private double[,] bbbb, hhhh, zzzz;
+        private double[] dominance_counts, decision_values, weighted_values, normalized_values;
+        private double[,] boolean_concordance, boolean_discordance, final_dominance;
 
         private IContainer components;
         private MenuStrip menuStrip1;

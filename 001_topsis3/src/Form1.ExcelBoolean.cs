@@ -18,7 +18,7 @@ namespace topsis3
         #region Methods
 
         /// <summary>
-        /// Exports the Boolean concordance matrix (bbbb) to a new Excel workbook; runs only after
+        /// Exports the Boolean concordance matrix (boolean_concordance) to a new Excel workbook; runs only after
         /// the matrix has been built and calculated.
         /// </summary>
         private void ماتریسبولینیهماهنگیToolStripMenuItem_Click(object sender, EventArgs e)
@@ -87,9 +87,9 @@ namespace topsis3
                                 else
                                 {
                                     // Sheet cells are 1-based and offset by the label row and
-                                    // column, so cell (k+1, j+1) holds bbbb[k-1, j-1]. For
-                                    // example, k=2, j=3 writes bbbb[1,2] into row 3, column 4.
-                                    wsT.Cells[k+1, j+1] = bbbb[k - 1, j - 1].ToString();
+                                    // column, so cell (k+1, j+1) holds boolean_concordance[k-1, j-1]. For
+                                    // example, k=2, j=3 writes boolean_concordance[1,2] into row 3, column 4.
+                                    wsT.Cells[k+1, j+1] = boolean_concordance[k - 1, j - 1].ToString();
                                 }
 
                                 // Every data cell, including the diagonal, is shaded beige after
@@ -113,7 +113,7 @@ namespace topsis3
 
 
         /// <summary>
-        /// Same export as the concordance handler, but writes the Boolean discordance matrix hhhh.
+        /// Same export as the concordance handler, but writes the Boolean discordance matrix.
         /// </summary>
         private void ماتریسبولینیناهماهنگیToolStripMenuItem_Click(object sender, EventArgs e)
         { 
@@ -166,8 +166,8 @@ namespace topsis3
                             else
                             {
                                 // Same 1-based offset as the concordance export: cell (k+1, j+1)
-                                // holds hhhh[k-1, j-1].
-                                wsT.Cells[k + 1, j + 1] = hhhh[k - 1, j - 1].ToString();
+                                // holds boolean_discordance[k-1, j-1].
+                                wsT.Cells[k + 1, j + 1] = boolean_discordance[k - 1, j - 1].ToString();
                             }
 
                             wsT.Cells[k+1, j+1].Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Beige);

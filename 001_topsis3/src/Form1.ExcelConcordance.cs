@@ -55,7 +55,7 @@ namespace topsis3
 						else
 						{
 							// The first index is the sheet row and the second is the sheet column.
-							worksheet.Cells[row - 7, col - 7] = cccc[row - 9, col - 9].ToString();
+							worksheet.Cells[row - 7, col - 7] = concordance[row - 9, col - 9].ToString();
 						}
 						worksheet.Cells[row - 7, col - 7].Interior.Color = ColorTranslator.ToOle(Color.Beige);
 					}
@@ -64,7 +64,7 @@ namespace topsis3
 		}
 
 		/// <summary>
-		/// Same layout and trial count as the concordance export, but filled from dddd.
+		/// Same layout and trial count as the concordance export, but filled from discordance.
 		/// </summary>
 		private void ماتریسناهماهنگیToolStripMenuItem_Click(object sender, EventArgs e)
 		{
@@ -99,7 +99,7 @@ namespace topsis3
 						}
 						else
 						{
-							worksheet.Cells[row - 7, col - 7] = dddd[row - 9, col - 9].ToString();
+							worksheet.Cells[row - 7, col - 7] = discordance[row - 9, col - 9].ToString();
 						}
 						worksheet.Cells[row - 7, col - 7].Interior.Color = ColorTranslator.ToOle(Color.Beige);
 					}

@@ -67,9 +67,9 @@ namespace topsis3
                             }
                             else
                             {
-                                // zzzz is indexed from zero, so i-9 and j-9 map sheet cell (i-7,
+                                // final_dominance is indexed from zero, so i-9 and j-9 map sheet cell (i-7,
                                 // j-7) to its x-by-x entries.
-                                s.Cells[i - 7, j - 7] = zzzz[i - 9, j - 9].ToString();
+                                s.Cells[i - 7, j - 7] = final_dominance[i - 9, j - 9].ToString();
                             }
                             ((Range) s.Cells[i - 7, j - 7]).Interior.Color = ColorTranslator.ToOle(Color.Beige);
                         }

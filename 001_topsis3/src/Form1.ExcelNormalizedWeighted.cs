@@ -55,10 +55,10 @@ namespace topsis3
                         for (int j = 9; j <= x+8; j++)
                         {
                                                    
-                            // array99 is read column by column: n = (i-9)*x + (j-9), so with x = 3
+                            // normalized_values is read column by column: n = (i-9)*x + (j-9), so with x = 3
                             // alternatives the cell in column 3 (i = 10), row 4 (j = 11) takes
-                            // array99[5]. The order of the two loops must match this layout.
-                            oSheet.Cells[j-7, i-7] = "" + array99[n]+ "";
+                            // normalized_values[5]. The order of the two loops must match this layout.
+                            oSheet.Cells[j-7, i-7] = "" + normalized_values[n]+ "";
                             oSheet.Cells[j - 7, i - 7].Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Beige);
                            n++;
                             TextBox f1 = this.Controls.Find("tbsoton" + j, true).FirstOrDefault() as TextBox;
@@ -112,8 +112,8 @@ namespace topsis3
                         for (int j = 9; j <= x + 8; j++)
                         {
                             // This is the same column-by-column layout as the normalised export,
-                            // reading array98 instead of array99.
-                            oSheet.Cells[j - 7, i - 7] = "" + array98[n] + "";
+                            // reading weighted_values instead of normalized_values.
+                            oSheet.Cells[j - 7, i - 7] = "" + weighted_values[n] + "";
                             oSheet.Cells[j - 7, i - 7].Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Beige);
                             n++;
                             TextBox f1 = this.Controls.Find("tbsoton" + j, true).FirstOrDefault() as TextBox;

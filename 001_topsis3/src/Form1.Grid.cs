@@ -379,7 +379,7 @@ namespace topsis3
                     for (int j = 9; j <= x + 8; j++)
                     {
                         TextBox c = (this.Controls.Find("tb" + j + "-" + i, true).FirstOrDefault() as TextBox);
-                        c.Text = array9[ind].ToString();
+                        c.Text = decision_values[ind].ToString();
                         ind++;
                     }
                 }
@@ -392,7 +392,7 @@ namespace topsis3
                     for (int j = 9; j <= x + 8; j++)
                     {
                         TextBox c = (this.Controls.Find("tb" + j + "-" + i, true).FirstOrDefault() as TextBox);
-                        c.Text = array99[ind].ToString();
+                        c.Text = normalized_values[ind].ToString();
                         ind++;
                     }
                 }
@@ -405,7 +405,7 @@ namespace topsis3
                     for (int j = 9; j <= x + 8; j++)
                     {
                         TextBox c = (this.Controls.Find("tb" + j + "-" + i, true).FirstOrDefault() as TextBox);
-                        c.Text = array98[ind].ToString();
+                        c.Text = weighted_values[ind].ToString();
                         ind++;
                     }
                 }
@@ -466,7 +466,7 @@ namespace topsis3
                     }
                 }
                 //entropy algorithm
-                double[] array5 = new double[y];
+                double[] divergence = new double[y];
                 double k = 0, value = 0, sum2 = 0;
                 for (int i = 9; i <= y + 8; i++)
                 {
@@ -491,17 +491,17 @@ namespace topsis3
                     double amlEntropy = -(k) * sum3;
                     // The degree of divergence is 1 − E. Criteria whose values vary more across
                     // the alternatives get a larger weight.
-                    array5[i - 9] = 1 - amlEntropy;
-                    sum2 += array5[i - 9];
+                    divergence[i - 9] = 1 - amlEntropy;
+                    sum2 += divergence[i - 9];
                 }
 
                 for (int i = 9; i <= y + 8; i++)
                 {
                     // Weights are scaled to add up to 1 and rounded to 6 decimals. For example,
                     // divergences of 0.1 and 0.3 give 0.25 and 0.75.
-                    array5[i - 9] = Math.Round((array5[i - 9] / sum2), 6);
+                    divergence[i - 9] = Math.Round((divergence[i - 9] / sum2), 6);
                     TextBox c = (this.Controls.Find("tbv" + i, true).FirstOrDefault() as TextBox);
-                    c.Text = array5[i - 9].ToString();
+                    c.Text = divergence[i - 9].ToString();
                 }
 
 
@@ -590,9 +590,8 @@ namespace topsis3
             {
                 TextBox tbsoton = (this.Controls.Find("tbsoton" + j, true).FirstOrDefault() as TextBox);
                 string soton = tbsoton.Text;
-                // array5 is indexed by alternative, so it must hold at least x values. This array
-                // is a field, not the local array5 in checkboxok.
-                series1.Points.AddXY(soton, array5[j - 9]);
+                // dominance_counts is indexed by alternative, so it must hold at least x values.
+                series1.Points.AddXY(soton, dominance_counts[j - 9]);
             }
             this.chart1.Series.Add(series1);
         }

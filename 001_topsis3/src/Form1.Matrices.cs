@@ -18,8 +18,8 @@ namespace topsis3
 		/// <summary>
 		/// Must be at least x by x before export.
 		/// </summary>
-		private double[,] cccc;
+		private double[,] concordance;
 
-		private double[,] dddd;
+		private double[,] discordance;
 	}
 }

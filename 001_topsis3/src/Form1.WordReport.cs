@@ -16,7 +16,7 @@ namespace topsis3
         /// Exports every calculation step as Word tables through a hidden Word instance, then asks
         /// where to save. It needs both the matrix build and the calculation to have run first. It
         /// reads the alternative count x and criterion count y, the grid TextBoxes and the arrays
-        /// array99, array98, cccc, dddd, bbbb, hhhh and zzzz.
+        /// normalized_values, weighted_values, concordance, discordance, boolean_concordance, boolean_discordance and final_dominance.
         /// </summary>
         private void ذخیرهدروردToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -225,7 +225,7 @@ namespace topsis3
                     matrise2.Cell(1, 1).Range.Text = "ماتریس بی مقیاس";
                     matrise2.Cell(1, 1).Shading.BackgroundPatternColor = Word.WdColor.wdColorBrightGreen;
 
-                    // bb walks array99 as one flat list. It is reset before each flattened array is
+                    // bb walks normalized_values as one flat list. It is reset before each flattened array is
                     // read.
                     int bb = 0;
 
@@ -246,16 +246,16 @@ namespace topsis3
 
 
 
-                        // bb grows in the inner alternative loop, so array99 is read column by column,
+                        // bb grows in the inner alternative loop, so normalized_values is read column by column,
                         // one criterion at a time. For x = 2 and y = 3, entries 0 and 1 fill criterion
-                        // 1, entries 2 and 3 fill criterion 2, and so on. array99 must hold at least x
+                        // 1, entries 2 and 3 fill criterion 2, and so on. normalized_values must hold at least x
                         // * y values in that order.
                         for (int j = 9; j <= x + 8; j++)
                         {
 
                             Word.Cell a_write_matrise = matrise2.Cell(j - 7, i - 7);
 
-                            a_write_matrise.Range.Text = array99[bb].ToString();
+                            a_write_matrise.Range.Text = normalized_values[bb].ToString();
                             a_write_matrise.Range.ParagraphFormat.Alignment = Word.WdParagraphAlignment.wdAlignParagraphCenter;
                             bb++;
                         }
@@ -305,7 +305,7 @@ namespace topsis3
                     matrise3.Cell(1, 1).Shading.BackgroundPatternColor = Word.WdColor.wdColorBrightGreen;
 
                     // The reset is needed because bb ended at x * y after the normalised table.
-                    // array98 uses the same column-by-column layout.
+                    // weighted_values uses the same column-by-column layout.
                     bb = 0;
 
                     for (int i = 9; i <= y + 8; i++)
@@ -332,7 +332,7 @@ namespace topsis3
                             Word.Cell a_write_matrise = matrise3.Cell(j - 7, i - 7);
 
                             //**************************************************
-                            a_write_matrise.Range.Text = array98[bb].ToString();
+                            a_write_matrise.Range.Text = weighted_values[bb].ToString();
                             a_write_matrise.Range.ParagraphFormat.Alignment = Word.WdParagraphAlignment.wdAlignParagraphCenter;
                             bb++;
                         }
@@ -436,8 +436,8 @@ namespace topsis3
                             else
                             {
                                 // Control indices start at 9 and the array indices start at 0, hence i
-                                // - 9. cccc must be at least x by x.
-                                a_write_matrise.Range.Text = cccc[i - 9, j - 9].ToString();
+                                // - 9. concordance must be at least x by x.
+                                a_write_matrise.Range.Text = concordance[i - 9, j - 9].ToString();
                             }
 
                             a_write_matrise.Range.ParagraphFormat.Alignment = Word.WdParagraphAlignment.wdAlignParagraphCenter;
@@ -521,9 +521,9 @@ namespace topsis3
                             }
                             else
                             {
-                                // Same layout as the agreement table: the diagonal is skipped and dddd
+                                // Same layout as the agreement table: the diagonal is skipped and discordance
                                 // must be at least x by x.
-                                a_write_matrise.Range.Text = dddd[i - 9, j - 9].ToString();
+                                a_write_matrise.Range.Text = discordance[i - 9, j - 9].ToString();
 
                             }
 
@@ -605,9 +605,9 @@ namespace topsis3
                             }
                             else
                             {
-                                // This is the boolean agreement matrix. bbbb uses the same 0-based x
+                                // This is the boolean agreement matrix. boolean_concordance uses the same 0-based x
                                 // by x indexing with the diagonal unused.
-                                a_write_matrise.Range.Text = bbbb[i - 9, j - 9].ToString();
+                                a_write_matrise.Range.Text = boolean_concordance[i - 9, j - 9].ToString();
                             }
                             a_write_matrise.Range.ParagraphFormat.Alignment = Word.WdParagraphAlignment.wdAlignParagraphCenter;
                         }
@@ -687,8 +687,8 @@ namespace topsis3
                             }
                             else
                             {
-                                // This is the boolean disagreement matrix. hhhh has the same layout.
-                                a_write_matrise.Range.Text = hhhh[i - 9, j - 9].ToString();
+                                // This is the boolean disagreement matrix. boolean_discordance has the same layout.
+                                a_write_matrise.Range.Text = boolean_discordance[i - 9, j - 9].ToString();
                             }
                             a_write_matrise.Range.ParagraphFormat.Alignment = Word.WdParagraphAlignment.wdAlignParagraphCenter;
                         }
@@ -771,9 +771,9 @@ namespace topsis3
                             }
                             else
                             {
-                                // This is the final dominance matrix. zzzz has the same layout with
+                                // This is the final dominance matrix. final_dominance has the same layout with
                                 // the diagonal unused.
-                                a_write_matrise.Range.Text = zzzz[i - 9, j - 9].ToString();
+                                a_write_matrise.Range.Text = final_dominance[i - 9, j - 9].ToString();
                             }
 
                             a_write_matrise.Range.ParagraphFormat.Alignment = Word.WdParagraphAlignment.wdAlignParagraphCenter;

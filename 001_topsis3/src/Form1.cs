@@ -80,10 +80,10 @@ namespace topsis3
                         for (int a = 9; a <= x + 8; a++)
                         {
                             TextBox hh1 = this.Controls.Find("tb" + a + "-" + i + "", true).FirstOrDefault() as TextBox;
-                            // array9 keeps the raw values in row-major order by criterion, then
+                            // decision_values keeps the raw values in row-major order by criterion, then
                             // alternative, and is filled before the boxes are overwritten by the
                             // weighted values below.
-                            array9[u] = Double.Parse(hh1.Text);
+                            decision_values[u] = Double.Parse(hh1.Text);
                             u = u + 1;
                         }
                     }
@@ -105,7 +105,7 @@ namespace topsis3
                         {
                             TextBox hh1 = this.Controls.Find("tb" + f + "-" + i + "", true).FirstOrDefault() as TextBox;
                             bien = Double.Parse(hh1.Text) / m;
-                            array99[u] = Math.Round(bien, 8);
+                            normalized_values[u] = Math.Round(bien, 8);
                             u = u + 1;
                         }
                     }
@@ -119,13 +119,13 @@ namespace topsis3
                         {
                             TextBox hh1 = this.Controls.Find("tb" + a + "-" + i + "", true).FirstOrDefault() as TextBox;
                             TextBox hh2 = this.Controls.Find("tbv" + i + "", true).FirstOrDefault() as TextBox;
-                            // u5 walks array99 in the same criterion-then-alternative order it was
+                            // u5 walks normalized_values in the same criterion-then-alternative order it was
                             // filled in, so each normalised value is paired with its own cell. The
                             // weighted value is written back into the grid, and every later step
                             // reads these weighted values from the text boxes.
-                            k = array99[u5] * Double.Parse(hh2.Text);
+                            k = normalized_values[u5] * Double.Parse(hh2.Text);
                             hh1.Text = k.ToString();
-                            array98[u] = Math.Round(k, 6);
+                            weighted_values[u] = Math.Round(k, 6);
                             u = u + 1;
                             u5 = u5 + 1;
                             progressBar1.Value = (i * 100) / (y + 8);
@@ -221,7 +221,7 @@ namespace topsis3
                                 }
                             }
                             mtv[i - 9, j - 9] = m3;
-                            cccc[i - 9, j - 9] = m3;
+                            concordance[i - 9, j - 9] = m3;
                             if (m3 > 0)
                             {
                                 m6 = m6 + m3;
@@ -300,7 +300,7 @@ namespace topsis3
                                 // equals that of j, n1 is 0 and the division gives NaN, which
                                 // fails both the > 0 test and the >= m5 test.
                                 tbdif[i - 9, j - 9] = n2 / n1;
-                                dddd[i - 9, j - 9] = Math.Round(tbdif[i - 9, j - 9], 6);
+                                discordance[i - 9, j - 9] = Math.Round(tbdif[i - 9, j - 9], 6);
                             }
                             else
                             {
@@ -356,8 +356,8 @@ namespace topsis3
                                 tbhamgasti[i - 9, j - 9] = -93;
                                 tbnaamgasti[i - 9, j - 9] = -92;
                             }
-                            bbbb[i - 9, j - 9] = tbhamgasti[i - 9, j - 9];
-                            hhhh[i - 9, j - 9] = tbnaamgasti[i - 9, j - 9];
+                            boolean_concordance[i - 9, j - 9] = tbhamgasti[i - 9, j - 9];
+                            boolean_discordance[i - 9, j - 9] = tbnaamgasti[i - 9, j - 9];
                         }
                         progressBar1.Value = (i * 100) / (x + 8);
                     }
@@ -386,7 +386,7 @@ namespace topsis3
                             {
                                 tbjavab[i - 9, j - 9] = -91;
                             }
-                            zzzz[i - 9, j - 9] = tbjavab[i - 9, j - 9];
+                            final_dominance[i - 9, j - 9] = tbjavab[i - 9, j - 9];
                         }
                         progressBar1.Value = (i * 100) / (x + 8);
                         balater[i - 9] = oo;
@@ -395,7 +395,7 @@ namespace topsis3
                     double[] balaterboodan = new double[x];
                     for (int i = 9; i <= x + 8; i++)
                     {
-                        array5[i - 9] = balater[i - 9];
+                        dominance_counts[i - 9] = balater[i - 9];
                         boodandish[i - 9] = balater[i - 9];
                     }
 

@@ -21,10 +21,10 @@ namespace topsis3
         private bool create_matris;
         private bool run_tester;
 
-        // Results of the last calculation, sized by fit_arrays to the matrix; kkkkkk is the
-        // entropy constant 1/ln(x) and eejj each criterion's 1 - E.
-        private double[] array9, array94, array95, array96, array97, array98, array99, eejj;
-        private double kkkkkk;
+        // Results of the last calculation, sized by fit_arrays to the matrix; entropy_constant is
+        // 1/ln(x) and divergence each criterion's 1 - E.
+        private double[] decision_values, negative_distance, positive_distance, negative_ideal, positive_ideal, weighted_values, normalized_values, divergence;
+        private double entropy_constant;
 
         private IContainer components;
         private MenuStrip menuStrip1;

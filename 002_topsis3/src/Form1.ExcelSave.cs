@@ -48,17 +48,17 @@ namespace topsis3
                     excelworkSheet.Cells[4, 1] = "k=";
                     excelworkSheet.Cells[4, 1].Interior.Color = ColorTranslator.ToOle(Color.Silver);
 
-                    excelworkSheet.Cells[4, 2] = kkkkkk;
+                    excelworkSheet.Cells[4, 2] = entropy_constant;
                     excelworkSheet.Cells[4, 2].Interior.Color = ColorTranslator.ToOle(Color.Beige);
 
                     excelworkSheet.Cells[5, 1] = "Ej=";
                     excelworkSheet.Cells[5, 1].Interior.Color = ColorTranslator.ToOle(Color.Silver);
                     // Control suffixes start at 9. Column n-7 puts suffix 9 in column 2, keeping
-                    // column 1 for labels, and eejj is read from index 0. For y=3, n runs 9..11,
-                    // filling columns 2..4 from eejj[0..2].
+                    // column 1 for labels, and divergence is read from index 0. For y=3, n runs 9..11,
+                    // filling columns 2..4 from divergence[0..2].
                     for (int n = 9; n <= y + 8; ++n)
                     {
-                        excelworkSheet.Cells[5, n - 7] = eejj[n - 9];
+                        excelworkSheet.Cells[5, n - 7] = divergence[n - 9];
                         excelworkSheet.Cells[5, n - 7].Interior.Color = ColorTranslator.ToOle(Color.Beige);
 
                     }

@@ -291,7 +291,7 @@ namespace topsis3
         {
             // Each view is chosen by its display text. It refills the same cells from a flat array
             // in row-major order: criterion row first, then alternative. This is the order
-            // checkboxok uses to fill array99.
+            // checkboxok uses to fill normalized_values.
             if (this.comboBox1.SelectedItem.ToString() == "ماتریس تصمیم")
             {
                 int num = 0;
@@ -301,7 +301,7 @@ namespace topsis3
                     for (int j = 9; j <= (this.x + 8); j++)
                     {
                         TextBox expression = this.Controls.Find("tb" + j + i, true).FirstOrDefault<Control>() as TextBox;
-                        expression.Text = this.array9[num].ToString();
+                        expression.Text = this.decision_values[num].ToString();
 
                         num++;
                     }
@@ -320,7 +320,7 @@ namespace topsis3
                     {
 
                         TextBox expression = this.Controls.Find("tb" + j + i, true).FirstOrDefault<Control>() as TextBox;
-                        expression.Text = this.array99[num2].ToString();
+                        expression.Text = this.normalized_values[num2].ToString();
                         num2++;
                     }
 
@@ -337,7 +337,7 @@ namespace topsis3
                     for (int j = 9; j <= (this.x + 8); j++)
                     {
                         TextBox expression = this.Controls.Find("tb" + j + i, true).FirstOrDefault<Control>() as TextBox;
-                        expression.Text = this.array98[num3].ToString();
+                        expression.Text = this.weighted_values[num3].ToString();
                         num3++;
                     }
                 }
@@ -345,8 +345,8 @@ namespace topsis3
             }
 
 
-            // Positive and negative ideal view. Each criterion row shows array97 in column 9 and
-            // array96 in column 10, so this view needs at least two alternatives.
+            // Positive and negative ideal view. Each criterion row shows positive_ideal in column 9 and
+            // negative_ideal in column 10, so this view needs at least two alternatives.
             if (this.comboBox1.SelectedItem.ToString() == "راه حل بهینه مثبت و منفی")
             {
                 int num4 = 0;
@@ -359,17 +359,17 @@ namespace topsis3
                         expression.Text = "";
                     }
                     TextBox textBox = this.Controls.Find("tb" + 9 + jh, true).FirstOrDefault<Control>() as TextBox;
-                    textBox.Text = this.array97[num4].ToString();
+                    textBox.Text = this.positive_ideal[num4].ToString();
                   
                     TextBox box1 = this.Controls.Find("tb" + 10 + jh, true).FirstOrDefault<Control>() as TextBox;
-                    box1.Text = this.array96[num4].ToString();
+                    box1.Text = this.negative_ideal[num4].ToString();
                   
 
                     num4++;
                 }
                
             }
-            // Distance view. Row 9 takes array95 and row 10 takes array94, one value per
+            // Distance view. Row 9 takes positive_distance and row 10 takes negative_distance, one value per
             // alternative, so it needs at least two criteria.
             if (this.comboBox1.SelectedItem.ToString() == "اندازه فاصله مثبت و منفی")
             {
@@ -387,10 +387,10 @@ namespace topsis3
                 for (int k = 9; k <= (this.x + 8); k++)
                 {
                     TextBox textBox2 = this.Controls.Find("tb" + k + 9, true).FirstOrDefault<Control>() as TextBox;
-                    textBox2.Text = this.array95[num5].ToString();
+                    textBox2.Text = this.positive_distance[num5].ToString();
                     
                     TextBox box2 = this.Controls.Find("tb" + k + 10, true).FirstOrDefault<Control>() as TextBox;
-                    box2.Text = this.array94[num5].ToString();
+                    box2.Text = this.negative_distance[num5].ToString();
                     
                     num5++;
                 }
@@ -434,8 +434,8 @@ namespace topsis3
                     // order.
                     num3 = double.Parse(expression.Text) / num2;
                     expression.Text = num3.ToString();
-                    // array99 keeps a copy rounded to 6 places for the normalised-matrix view.
-                    this.array99[num] = Math.Round(double.Parse(expression.Text), 6);
+                    // normalized_values keeps a copy rounded to 6 places for the normalised-matrix view.
+                    this.normalized_values[num] = Math.Round(double.Parse(expression.Text), 6);
                     num++;
                 }
             }
@@ -451,7 +451,7 @@ namespace topsis3
                 // The constant is 1/ln(x), so x must be at least 2 for it to be finite. For x=3 it
                 // is about 0.9102.
                 num5 = 1.0 / Math.Log(this.x);
-                kkkkkk = num5;
+                entropy_constant = num5;
                 for (int n = 9; n <= (this.x + 8); n++)
                 {
                     num6 = double.Parse((this.Controls.Find("tb" + n + m, true).FirstOrDefault<Control>() as TextBox).Text);
@@ -463,8 +463,8 @@ namespace topsis3
                 }
                 double num9 = -num5 * num8;
                 // The degree of diversification is d = 1 - E, which is about 0.4882 in the
-                // example. eejj keeps d before it is normalised.
-                this.eejj[m - 9] = 1.0 - num9;
+                // example. divergence keeps d before it is normalised.
+                this.divergence[m - 9] = 1.0 - num9;
                 numArray[m - 9] = 1.0 - num9;
                 num7 += numArray[m - 9];
             }

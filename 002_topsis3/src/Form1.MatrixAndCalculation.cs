@@ -76,14 +76,14 @@ namespace topsis3
         /// </summary>
         private void fit_arrays()
         {
-            Array.Resize(ref array9, x * y);
-            Array.Resize(ref array99, x * y);
-            Array.Resize(ref array98, x * y);
-            Array.Resize(ref array97, y);
-            Array.Resize(ref array96, y);
-            Array.Resize(ref eejj, y);
-            Array.Resize(ref array95, x);
-            Array.Resize(ref array94, x);
+            Array.Resize(ref decision_values, x * y);
+            Array.Resize(ref normalized_values, x * y);
+            Array.Resize(ref weighted_values, x * y);
+            Array.Resize(ref positive_ideal, y);
+            Array.Resize(ref negative_ideal, y);
+            Array.Resize(ref divergence, y);
+            Array.Resize(ref positive_distance, x);
+            Array.Resize(ref negative_distance, x);
         }
 
         /// <summary>
@@ -219,7 +219,7 @@ namespace topsis3
             }
             double s;
             int u = 0;
-            // array9 keeps the raw cells criterion by criterion, the order every view uses.
+            // decision_values keeps the raw cells criterion by criterion, the order every view uses.
             for (int i = 9; i <= y + 8; i++)
             {
                 for (int j = 9; j <= x + 8; j++)
@@ -231,7 +231,7 @@ namespace topsis3
                         MessageBox.Show("در وارد کردن اعداد اعشاری دقت نمایید. بسته به تعریف ویندوز ممکن است به جای نقطه از / به عنوان اعشار استفاده شود.", "توجه");
                         return;
                     }
-                    array9[u] = s;
+                    decision_values[u] = s;
                     u++;
                 }
             }
@@ -242,13 +242,13 @@ namespace topsis3
             for (int i = 9; i <= y + 8; i++)
             {
                 TextBox tbv = this.Controls.Find("tbv" + i, true).FirstOrDefault() as TextBox;
-                array97[i - 9] = double.MinValue;
-                array96[i - 9] = double.MaxValue;
+                positive_ideal[i - 9] = double.MinValue;
+                negative_ideal[i - 9] = double.MaxValue;
                 for (int j = 9; j <= x + 8; j++)
                 {
-                    array98[u] = Math.Round(array99[u] * double.Parse(tbv.Text), 6);
-                    array97[i - 9] = Math.Max(array97[i - 9], array98[u]);
-                    array96[i - 9] = Math.Min(array96[i - 9], array98[u]);
+                    weighted_values[u] = Math.Round(normalized_values[u] * double.Parse(tbv.Text), 6);
+                    positive_ideal[i - 9] = Math.Max(positive_ideal[i - 9], weighted_values[u]);
+                    negative_ideal[i - 9] = Math.Min(negative_ideal[i - 9], weighted_values[u]);
                     u++;
                 }
                 progressBar1.Value = ((i - 8) * 100) / y;
@@ -260,12 +260,12 @@ namespace topsis3
                 double positive = 0, negative = 0;
                 for (int i = 0; i < y; i++)
                 {
-                    positive += Math.Pow(array98[i * x + j] - array97[i], 2);
-                    negative += Math.Pow(array98[i * x + j] - array96[i], 2);
+                    positive += Math.Pow(weighted_values[i * x + j] - positive_ideal[i], 2);
+                    negative += Math.Pow(weighted_values[i * x + j] - negative_ideal[i], 2);
                 }
-                array95[j] = Math.Round(Math.Sqrt(positive), 6);
-                array94[j] = Math.Round(Math.Sqrt(negative), 6);
-                closeness[j] = Math.Round(array94[j] / (array95[j] + array94[j]), 6);
+                positive_distance[j] = Math.Round(Math.Sqrt(positive), 6);
+                negative_distance[j] = Math.Round(Math.Sqrt(negative), 6);
+                closeness[j] = Math.Round(negative_distance[j] / (positive_distance[j] + negative_distance[j]), 6);
             }
 
             // Earlier result boxes are removed first, so a rerun does not stack duplicates.

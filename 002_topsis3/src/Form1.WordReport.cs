@@ -187,9 +187,9 @@ namespace topsis3
                     firstTable.Cell(1, 1).Shading.BackgroundPatternColor = Microsoft.Office.Interop.Word.WdColor.wdColorBrightGreen;
 
 
-                    // array99 is read criterion by criterion, with all alternatives of one criterion
+                    // normalized_values is read criterion by criterion, with all alternatives of one criterion
                     // in a row. Entry index = (criterion-9)*x + (alternative-9). For example, with
-                    // x=3, array99[3] is alternative 1 of criterion 2. It needs at least x*y entries.
+                    // x=3, normalized_values[3] is alternative 1 of criterion 2. It needs at least x*y entries.
                     int countarray = 0;
                
                     for (int satrcount = 9; satrcount <= y + 8; satrcount++)
@@ -209,7 +209,7 @@ namespace topsis3
                         {
                        
                             Microsoft.Office.Interop.Word.Cell cell2 = firstTable.Cell(soton - 7, satrcount - 7);
-                            cell2.Range.Text = array99[countarray].ToString();
+                            cell2.Range.Text = normalized_values[countarray].ToString();
                             cell2.Range.ParagraphFormat.Alignment = Microsoft.Office.Interop.Word.WdParagraphAlignment.wdAlignParagraphCenter;
                             countarray++;
 
@@ -265,7 +265,7 @@ namespace topsis3
                     firstTable.Cell(1, 1).Shading.BackgroundPatternColor = Microsoft.Office.Interop.Word.WdColor.wdColorBrightGreen;
 
 
-                     // The index is reset because array98 is laid out the same way as array99.
+                     // The index is reset because weighted_values is laid out the same way as normalized_values.
                      countarray = 0;
                
                     for (int satrcount = 9; satrcount <= y + 8; satrcount++)
@@ -284,7 +284,7 @@ namespace topsis3
                         for (int soton = 9; soton <= x+8; soton++)
                         {
                             Microsoft.Office.Interop.Word.Cell cell2 = firstTable.Cell(soton - 7, satrcount - 7);
-                            cell2.Range.Text = array98[countarray].ToString();
+                            cell2.Range.Text = weighted_values[countarray].ToString();
                             cell2.Range.ParagraphFormat.Alignment = Microsoft.Office.Interop.Word.WdParagraphAlignment.wdAlignParagraphCenter;
                             countarray++;
 
@@ -362,7 +362,7 @@ namespace topsis3
 
                     }
 
-                     // array97 and array96 hold one entry per criterion, in criterion order, so they
+                     // positive_ideal and negative_ideal hold one entry per criterion, in criterion order, so they
                      // need at least y entries each.
                      countarray = 0;
 
@@ -370,11 +370,11 @@ namespace topsis3
                     {
                     
                         Microsoft.Office.Interop.Word.Cell cello2 = firstTable.Cell(2, satrcount - 7);
-                        cello2.Range.Text = array97[countarray].ToString();
+                        cello2.Range.Text = positive_ideal[countarray].ToString();
                         cello2.Range.ParagraphFormat.Alignment = Microsoft.Office.Interop.Word.WdParagraphAlignment.wdAlignParagraphCenter;
 
                         Microsoft.Office.Interop.Word.Cell cello = firstTable.Cell(3, satrcount - 7);
-                        cello.Range.Text = array96[countarray].ToString();
+                        cello.Range.Text = negative_ideal[countarray].ToString();
                         cello.Range.ParagraphFormat.Alignment = Microsoft.Office.Interop.Word.WdParagraphAlignment.wdAlignParagraphCenter;
                         countarray++;
                     }
@@ -431,7 +431,7 @@ namespace topsis3
                     }
 
 
-                     // array95 and array94 hold one entry per alternative, in alternative order, so
+                     // positive_distance and negative_distance hold one entry per alternative, in alternative order, so
                      // they need at least x entries each.
                      countarray = 0;
 
@@ -439,11 +439,11 @@ namespace topsis3
                     {
 
                         Microsoft.Office.Interop.Word.Cell cell99 = firstTable.Cell(soton - 7, 2);
-                        cell99.Range.Text = array95[countarray].ToString();
+                        cell99.Range.Text = positive_distance[countarray].ToString();
                         cell99.Range.ParagraphFormat.Alignment = Microsoft.Office.Interop.Word.WdParagraphAlignment.wdAlignParagraphCenter;
 
                         Microsoft.Office.Interop.Word.Cell cell88 = firstTable.Cell(soton - 7, 3);
-                        cell88.Range.Text = array94[countarray].ToString();
+                        cell88.Range.Text = negative_distance[countarray].ToString();
                         cell88.Range.ParagraphFormat.Alignment = Microsoft.Office.Interop.Word.WdParagraphAlignment.wdAlignParagraphCenter;
 
                         countarray++;

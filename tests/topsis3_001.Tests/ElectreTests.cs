@@ -166,7 +166,7 @@ namespace topsis3.Tests
                 Example(form);
                 Assert.Equal(new[] { "گزینه1", "گزینه2", "گزینه3" }, Texts(form, "tbnnn", 3));
                 Assert.Equal(new[] { "2", "1", "0" }, Texts(form, "tbnr", 3));
-                double[,] concordance = Ui.Field<double[,]>(form, "cccc"), discordance = Ui.Field<double[,]>(form, "dddd");
+                double[,] concordance = Ui.Field<double[,]>(form, "concordance"), discordance = Ui.Field<double[,]>(form, "discordance");
                 Assert.Equal(new[] { 0.7, 0.7, 0.3, 0.7, 0.3, 0.5 }, new[] { concordance[0, 1], concordance[0, 2], concordance[1, 0], concordance[1, 2], concordance[2, 0], concordance[2, 1] }.Select(v => Math.Round(v, 6)));
                 Assert.Equal(new[] { 0.277507, 0.37001, 1, 0.555015, 1, 1 }, new[] { discordance[0, 1], discordance[0, 2], discordance[1, 0], discordance[1, 2], discordance[2, 0], discordance[2, 1] });
                 Assert.Equal("7", Ui.Box(form, Cell(9, 9)).Text);

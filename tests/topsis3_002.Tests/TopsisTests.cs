@@ -154,8 +154,8 @@ namespace topsis3.Tests
             {
                 Example(form);
                 Assert.Equal(new[] { "0.248061", "0.676889", "0.07505" }, Texts(form, "tbv", 3));
-                Assert.Equal(new[] { 0.093023, 0.276909, 0.027018 }, Ui.Field<double[]>(form, "array97"));
-                Assert.Equal(new[] { 0.072351, 0.184606, 0.024016 }, Ui.Field<double[]>(form, "array96"));
+                Assert.Equal(new[] { 0.093023, 0.276909, 0.027018 }, Ui.Field<double[]>(form, "positive_ideal"));
+                Assert.Equal(new[] { 0.072351, 0.184606, 0.024016 }, Ui.Field<double[]>(form, "negative_ideal"));
                 Assert.Equal(new[] { "گزینه1", "گزینه2", "گزینه3" }, Texts(form, "tbnnn", 3));
                 Assert.Equal(new[] { 0.817, 0.342, 0.183 }, Texts(form, "tbnr", 3).Select(t => Math.Round(double.Parse(t), 3)));
                 Assert.Equal("7", Ui.Box(form, Cell(9, 9)).Text);
