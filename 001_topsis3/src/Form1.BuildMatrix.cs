@@ -8,7 +8,7 @@ namespace topsis3
     {
         private void button1_Click(object sender, EventArgs e)
         {
-            c_m();
+            build_matris();
         }
 
         /// <summary>
@@ -16,7 +16,7 @@ namespace topsis3
         /// new_satr and new_soton place the rest against, then starts BG. File > Open needs the
         /// whole grid when this returns, so with open_file set it waits for BG.
         /// </summary>
-        private void c_m()
+        private void build_matris()
         {
             int n1, n2;
             if (create_matris == true)
@@ -66,7 +66,7 @@ namespace topsis3
             box.BackColor = color;
             box.Name = name;
             box.Text = text;
-            box.KeyDown += xKeyEvent;
+            box.KeyDown += grid_KeyDown;
             return box;
         }
 

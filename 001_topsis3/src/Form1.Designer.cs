@@ -19,7 +19,7 @@ namespace topsis3
         private int a = 60;
 
         private bool create_matris;
-        private bool run_tester;
+        private bool calculated;
         private bool open_file;
 
         // Results of the last calculation, sized by fit_arrays to the matrix.
@@ -29,7 +29,7 @@ namespace topsis3
         private IContainer components;
         private MenuStrip menuStrip1;
         private ToolStripMenuItem فایلToolStripMenuItem, جدیدToolStripMenuItem, بازکردنToolStripMenuItem, ذخیرهToolStripMenuItem,
-            ذخیرهدروردToolStripMenuItem, چToolStripMenuItem, شروعمجددToolStripMenuItem, خروجToolStripMenuItem,
+            ذخیرهدروردToolStripMenuItem, چاپToolStripMenuItem, شروعمجددToolStripMenuItem, خروجToolStripMenuItem,
             ویرایشToolStripMenuItem, اضافهکردنگزینهToolStripMenuItem, اضافهکردنمعیارToolStripMenuItem, حذفگزینهToolStripMenuItem,
             حذفمعیارToolStripMenuItem, خروجیاکسلToolStripMenuItem, ماتریسنرمالشدهToolStripMenuItem, ماتریسوزینToolStripMenuItem,
             ماتریسهماهنگیToolStripMenuItem, ماتریسناهماهنگیToolStripMenuItem, ماتریسبولینیهماهنگیToolStripMenuItem,
@@ -63,7 +63,7 @@ namespace topsis3
                 this.بازکردنToolStripMenuItem = NewMenu("باز کردن", this.بازکردنToolStripMenuItem_Click),
                 this.ذخیرهToolStripMenuItem = NewMenu("ذخیره", this.ذخیرهToolStripMenuItem_Click),
                 this.ذخیرهدروردToolStripMenuItem = NewMenu("ذخیره در ورد", this.ذخیرهدروردToolStripMenuItem_Click),
-                this.چToolStripMenuItem = NewMenu("چاپ", this.چToolStripMenuItem_Click),
+                this.چاپToolStripMenuItem = NewMenu("چاپ", this.چاپToolStripMenuItem_Click),
                 this.شروعمجددToolStripMenuItem = NewMenu("شروع مجدد", this.جدیدToolStripMenuItem_Click),
                 this.خروجToolStripMenuItem = NewMenu("خروج", this.خروجToolStripMenuItem_Click));
             this.ویرایشToolStripMenuItem = NewMenu("ویرایش", null,

@@ -294,7 +294,7 @@ namespace topsis3
         }
 
 
-        private void چToolStripMenuItem_Click(object sender, EventArgs e)
+        private void چاپToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // The guards run in order: activation first, then a built matrix, then a finished
             // calculation. Each one stops the print.
@@ -308,7 +308,7 @@ namespace topsis3
                 MessageBox.Show(" ماتریس ساخته نشده است", "خطا");
                 return;
             }
-            if (run_tester == false)
+            if (calculated == false)
             {
                 MessageBox.Show(" محاسبه انجام نشده است", "خطا");
                 return;

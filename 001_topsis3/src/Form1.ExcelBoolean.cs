@@ -28,7 +28,7 @@ namespace topsis3
             {
                 MessageBox.Show(" ماتریس ساخته نشده است", "خطا");
             }
-            else if (run_tester == false)
+            else if (calculated == false)
             {
                 MessageBox.Show(" محاسبه انجام نشده است", "خطا");
             }
@@ -121,7 +121,7 @@ namespace topsis3
             {
                 MessageBox.Show(" ماتریس ساخته نشده است", "خطا");
             }
-            else if (run_tester == false)
+            else if (calculated == false)
             {
                 MessageBox.Show(" محاسبه انجام نشده است", "خطا");
             }

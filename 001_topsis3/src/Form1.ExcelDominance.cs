@@ -24,7 +24,7 @@ namespace topsis3
         {
             if (!create_matris)
                 MessageBox.Show(@" ماتریس ساخته نشده است", @"خطا");
-            else if (!run_tester)
+            else if (!calculated)
             {
                 MessageBox.Show(@" محاسبه انجام نشده است", @"خطا");
             }

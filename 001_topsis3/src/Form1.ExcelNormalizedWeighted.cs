@@ -16,7 +16,7 @@ namespace topsis3
             {
                 MessageBox.Show(" ماتریس ساخته نشده است", "خطا");
             }
-            else if (!run_tester)
+            else if (!calculated)
             {
                 MessageBox.Show(" محاسبه انجام نشده است", "خطا");
             }
@@ -81,7 +81,7 @@ namespace topsis3
             {
                 MessageBox.Show(" ماتریس ساخته نشده است", "خطا");
             }
-            else if (!run_tester)
+            else if (!calculated)
             {
                 MessageBox.Show(" محاسبه انجام نشده است", "خطا");
             }

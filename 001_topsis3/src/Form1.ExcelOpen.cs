@@ -42,7 +42,7 @@ namespace topsis3
 
                         open_file = true;
                         // Runs only after both counts are written to textBox1 and textBox2.
-                        c_m();
+                        build_matris();
 // bar kardane rade gozini----------
                       
                             for (int j = 9; j <= (y + 8); j++)

@@ -102,7 +102,7 @@ namespace topsis3
                                       
                     // Names and dominance counts exist only after a run, so rows 4 and 5 stay
                     // unlabelled-only until then.
-                    if (run_tester == true)
+                    if (calculated == true)
                     {
                         TextBox tb24 = this.Controls.Find("tbnnn" + zz, true).FirstOrDefault() as TextBox;
                         newsheet.Cells[4, zz - 7] = tb24.Text;

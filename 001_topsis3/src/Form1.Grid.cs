@@ -122,9 +122,9 @@ namespace topsis3
                 for (int i = 9; i <= x + 8; i++)
                 {
 
-                    // The tbnnn and tbnr boxes are looked up only when run_tester is true, since
+                    // The tbnnn and tbnr boxes are looked up only when calculated is true, since
                     // only then are they expected to be present.
-                    if (run_tester == true)
+                    if (calculated == true)
                     {
                         TextBox tbnnn = (this.Controls.Find("tbnnn" + i, true).FirstOrDefault() as TextBox);
                         TextBox tbnr = (this.Controls.Find("tbnr" + i, true).FirstOrDefault() as TextBox);
@@ -168,7 +168,7 @@ namespace topsis3
                 for (int i = 9; i <= x + 8; i++)
                 {
 
-                    if (run_tester == true)
+                    if (calculated == true)
                     {
                         TextBox tbnnn = (this.Controls.Find("tbnnn" + i, true).FirstOrDefault() as TextBox);
                         TextBox tbnr = (this.Controls.Find("tbnr" + i, true).FirstOrDefault() as TextBox);
@@ -207,7 +207,7 @@ namespace topsis3
                 tb_name.Location = new Point(c.Location.X, c.Location.Y + 25);
                 tb_name.BackColor = Color.Aqua;
                 tb_name.Name = "tbsoton" + i;
-                tb_name.KeyDown += xKeyEvent;
+                tb_name.KeyDown += grid_KeyDown;
                 tb_name.Text = "گزینه" + (i - 8);
                 this.Invoke((MethodInvoker)(() =>
                 {
@@ -223,7 +223,7 @@ namespace topsis3
                 tb_name.Location = new Point(c.Location.X + 80, c.Location.Y);
                 tb_name.BackColor = Color.Aqua;
                 tb_name.Name = "tbsatr" + i;
-                tb_name.KeyDown += xKeyEvent;
+                tb_name.KeyDown += grid_KeyDown;
                 tb_name.Text = "معیار" + (i - 8);
 
                 this.Invoke((MethodInvoker)(() =>
@@ -241,7 +241,7 @@ namespace topsis3
                 tb_name.BackColor = Color.Azure;
                 tb_name.RightToLeft = RightToLeft.No;
                 tb_name.Name = "tbv" + i;
-                tb_name.KeyDown += xKeyEvent;
+                tb_name.KeyDown += grid_KeyDown;
                 this.Invoke((MethodInvoker)(() =>
                 {
                     panel1.Controls.Add(tb_name);
@@ -266,7 +266,7 @@ namespace topsis3
                         System.Drawing.GraphicsUnit.Point, ((byte)(0)));
                     tb.Location = new Point(c.Location.X + 80, c.Location.Y);
                     tb.Name = "tb" + i + "-" + j;
-                    tb.KeyDown += xKeyEvent;
+                    tb.KeyDown += grid_KeyDown;
                     tb.RightToLeft = RightToLeft.No;
 
                     this.Invoke((MethodInvoker)(() =>
@@ -421,7 +421,7 @@ namespace topsis3
         /// overwrites the grid cells, so the values entered are stored in c2 first and written back
         /// at the end.
         /// </summary>
-        public void checkboxok()
+        public void entropy_weights()
         {
             double[] c2 = new double[x * y];
             int ind = 0;
@@ -621,7 +621,7 @@ namespace topsis3
         /// Turns Enter into a move to the next control in tab order, which is why BG_DoWork gives
         /// the grid controls ordered TabIndex values.
         /// </summary>
-        private void xKeyEvent(object sender, KeyEventArgs e)
+        private void grid_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return)
             {

@@ -26,7 +26,7 @@ namespace topsis3
             {
                 MessageBox.Show(" ماتریس ساخته نشده است", "خطا");
             }
-            else if (!run_tester)
+            else if (!calculated)
             {
                 MessageBox.Show(" محاسبه انجام نشده است", "خطا");
             } else if (Settings.Default.tbs != "EL110" && (Settings.Default.t_int_save > 4))

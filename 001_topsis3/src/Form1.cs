@@ -48,9 +48,9 @@ namespace topsis3
                 {
                     if (radioButton1.Checked == true)
                     {
-                        // checkboxok() runs only when radioButton1 is selected, before the weights
+                        // entropy_weights() runs only when radioButton1 is selected, before the weights
                         // are validated.
-                        checkboxok();
+                        entropy_weights();
                     }
                     // Every criterion weight box (tbv9 to tbv(y+8)) must parse; ss blocks all
                     // later steps if any one fails.
@@ -476,7 +476,7 @@ namespace topsis3
                     // to fire even when the values are already selected.
                     radioButton3.Checked = false;
                     radioButton3.Checked = true;
-                    run_tester = true;
+                    calculated = true;
                     progressBar1.Visible = false;
                     comboBox1.SelectedIndex = 1;
                     comboBox1.SelectedIndex = 0;
@@ -536,9 +536,9 @@ namespace topsis3
             }
             for (int j = 9; j <= x + 8; j++)
             {
-                // The result boxes exist only after a successful calculation; run_tester guards
+                // The result boxes exist only after a successful calculation; calculated guards
                 // their removal.
-                if (run_tester == true)
+                if (calculated == true)
                 { TextBox tbgg = this.Controls.Find("tbnnn" + j + "", true).FirstOrDefault() as TextBox;
                 TextBox tbgg2 = this.Controls.Find("tbnr" + j + "", true).FirstOrDefault() as TextBox;
 
@@ -552,7 +552,7 @@ namespace topsis3
             x = 0;
             y = 0;
             progressBar1.Visible = false;
-            run_tester = false;
+            calculated = false;
             chart1.Series.Clear();
 
             textBox4.Text = "  برای شروع تعداد گزینه و تعداد معیار را وارد و ماتریس را بسازید. ";

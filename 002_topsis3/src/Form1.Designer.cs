@@ -19,7 +19,7 @@ namespace topsis3
         private int a = 60;
 
         private bool create_matris;
-        private bool run_tester;
+        private bool calculated;
 
         // Results of the last calculation, sized by fit_arrays to the matrix; entropy_constant is
         // 1/ln(x) and divergence each criterion's 1 - E.
@@ -28,7 +28,7 @@ namespace topsis3
 
         private IContainer components;
         private MenuStrip menuStrip1;
-        private ToolStripMenuItem فایلToolStripMenuItem, ذخیرهToolStripMenuItem, ذخیرهدروردToolStripMenuItem, چToolStripMenuItem,
+        private ToolStripMenuItem فایلToolStripMenuItem, ذخیرهToolStripMenuItem, ذخیرهدروردToolStripMenuItem, چاپToolStripMenuItem,
             شروعمجددToolStripMenuItem, ویرایشToolStripMenuItem, اضافهکردنگزینهToolStripMenuItem, اضافهکردنمعیارToolStripMenuItem,
             حذفگزینهToolStripMenuItem, حذفمعیارToolStripMenuItem, راهنماToolStripMenuItem, دربارهToolStripMenuItem,
             خریدنرمافزارToolStripMenuItem, سایتnorvenixToolStripMenuItem, فعالسازینرمافزارToolStripMenuItem;
@@ -56,7 +56,7 @@ namespace topsis3
             this.فایلToolStripMenuItem = NewMenu("فایل", null,
                 this.ذخیرهToolStripMenuItem = NewMenu("ذخیره", this.ذخیرهToolStripMenuItem_Click),
                 this.ذخیرهدروردToolStripMenuItem = NewMenu("ذخیره در ورد", this.ذخیرهدروردToolStripMenuItem_Click),
-                this.چToolStripMenuItem = NewMenu("چاپ", this.چToolStripMenuItem_Click),
+                this.چاپToolStripMenuItem = NewMenu("چاپ", this.چاپToolStripMenuItem_Click),
                 this.شروعمجددToolStripMenuItem = NewMenu("شروع مجدد", this.شروعمجددToolStripMenuItem_Click));
             this.ویرایشToolStripMenuItem = NewMenu("ویرایش", null,
                 this.اضافهکردنگزینهToolStripMenuItem = NewMenu("اضافه کردن گزینه", this.اضافهکردنگزینهToolStripMenuItem_Click),

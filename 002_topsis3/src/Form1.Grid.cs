@@ -84,8 +84,8 @@ namespace topsis3
 
                 for (int k = 9; k <= (this.x + 8); k++)
                 {
-                    // The result boxes exist only while run_tester is set.
-                    if (this.run_tester)
+                    // The result boxes exist only while calculated is set.
+                    if (this.calculated)
                     {
                         (this.Controls.Find("tbnnn" + k, true).FirstOrDefault<Control>() as TextBox).Size = new System.Drawing.Size(this.a, 20);
                         (this.Controls.Find("tbnr" + k, true).FirstOrDefault<Control>() as TextBox).Size = new System.Drawing.Size(this.a, 20);
@@ -122,8 +122,8 @@ namespace topsis3
                  }
                 for (int k = 9; k <= (this.x + 8); k++)
                 {
-                    // The tbnnn and tbnr boxes are resized only while run_tester is set.
-                    if (this.run_tester)
+                    // The tbnnn and tbnr boxes are resized only while calculated is set.
+                    if (this.calculated)
                     {
                         TextBox textBox = this.Controls.Find("tbnnn" + k, true).FirstOrDefault<Control>() as TextBox;
                         TextBox box2 = this.Controls.Find("tbnr" + k, true).FirstOrDefault<Control>() as TextBox;
@@ -164,7 +164,7 @@ namespace topsis3
                 textBox.Location = new System.Drawing.Point(expression.Location.X, expression.Location.Y + 25);
                 textBox.BackColor = System.Drawing.Color.Aqua;
                 textBox.Name = "tbsoton" + i;
-                textBox.KeyDown += new KeyEventHandler(this.xKeyEvent);
+                textBox.KeyDown += new KeyEventHandler(this.grid_KeyDown);
                 textBox.Text = "گزینه" + (i - 8);
                 this.Invoke(new MethodInvoker(() =>
                 {
@@ -182,7 +182,7 @@ namespace topsis3
                 textBox2.Location = new System.Drawing.Point(expression.Location.X + 80, expression.Location.Y);
                 textBox2.BackColor = System.Drawing.Color.Aqua;
                 textBox2.Name = "tbsatr" + j;
-                textBox2.KeyDown += new KeyEventHandler(this.xKeyEvent);
+                textBox2.KeyDown += new KeyEventHandler(this.grid_KeyDown);
                 textBox2.Text = "معیار" + (j - 8);
                 this.Invoke(new MethodInvoker(() =>
                 {
@@ -198,7 +198,7 @@ namespace topsis3
                 textBox3.BackColor = System.Drawing.Color.GreenYellow;
                 textBox3.TextAlign = HorizontalAlignment.Right;
                 textBox3.Name = "tbv" + k;
-                textBox3.KeyDown += new KeyEventHandler(this.xKeyEvent);
+                textBox3.KeyDown += new KeyEventHandler(this.grid_KeyDown);
                 this.Invoke(new MethodInvoker(() =>
                 {
                     this.panel1.Controls.Add(textBox3);
@@ -224,7 +224,7 @@ namespace topsis3
                     // Names join the column and row numbers with no separator. For example, column
                     // 9 of row 10 becomes "tb910".
                     tb.Name = "tb" + m + l;
-                    tb.KeyDown += new KeyEventHandler(this.xKeyEvent);
+                    tb.KeyDown += new KeyEventHandler(this.grid_KeyDown);
                     tb.TextAlign = HorizontalAlignment.Right;
                     this.Invoke(new MethodInvoker(() =>
                     {
@@ -234,7 +234,7 @@ namespace topsis3
                   }
             }
             // Tab order puts alternatives from 1000, criterion names from 2000 and weights from
-            // 3000. Enter follows the same order through xKeyEvent.
+            // 3000. Enter follows the same order through grid_KeyDown.
             int num4 = 0x3e8;
             int num5 = 0x7d0;
             int num6 = 0xbb8;
@@ -291,7 +291,7 @@ namespace topsis3
         {
             // Each view is chosen by its display text. It refills the same cells from a flat array
             // in row-major order: criterion row first, then alternative. This is the order
-            // checkboxok uses to fill normalized_values.
+            // entropy_weights uses to fill normalized_values.
             if (this.comboBox1.SelectedItem.ToString() == "ماتریس تصمیم")
             {
                 int num = 0;
@@ -406,7 +406,7 @@ namespace topsis3
         /// Shannon entropy weighting. Each row i is one criterion, and its cells across columns j
         /// are the alternatives.
         /// </summary>
-        public void checkboxok()
+        public void entropy_weights()
         {
             int num = 0;
             for (int i = 9; i <= (this.y + 8); i++)
@@ -573,7 +573,7 @@ namespace topsis3
             this.chart1.Series.Add(series1);
         }
 
-        private void xKeyEvent(object sender, KeyEventArgs e)
+        private void grid_KeyDown(object sender, KeyEventArgs e)
         {
             // Enter moves focus along the tab order like Tab does. Setting Handled stops the key
             // from being processed further.

@@ -9,14 +9,14 @@ namespace topsis3
     {
         private void button1_Click(object sender, EventArgs e)
         {
-            c_m();
+            build_matris();
         }
 
         /// <summary>
         /// Builds the matrix: reads the counts, places the index-9 controls that BG_DoWork,
         /// new_satr and new_soton place the rest against, then starts BG.
         /// </summary>
-        private void c_m()
+        private void build_matris()
         {
             int n1, n2;
             if (create_matris == true)
@@ -58,7 +58,7 @@ namespace topsis3
             box.BackColor = color;
             box.Name = name;
             box.Text = text;
-            box.KeyDown += xKeyEvent;
+            box.KeyDown += grid_KeyDown;
             return box;
         }
 
@@ -200,7 +200,7 @@ namespace topsis3
             }
             x = 0;
             y = 0;
-            run_tester = false;
+            calculated = false;
             chart1.Series.Clear();
             textBox4.Text = "  برای شروع تعداد گزینه و تعداد معیار را وارد و ماتریس را بسازید. ";
         }
@@ -236,7 +236,7 @@ namespace topsis3
                 }
             }
             progressBar1.Visible = true;
-            checkboxok();
+            entropy_weights();
 
             u = 0;
             for (int i = 9; i <= y + 8; i++)
@@ -298,7 +298,7 @@ namespace topsis3
             }
             radioButton3.Checked = false;
             radioButton3.Checked = true;
-            run_tester = true;
+            calculated = true;
             progressBar1.Visible = false;
             comboBox1.SelectedIndex = 1;
             comboBox1.SelectedIndex = 0;

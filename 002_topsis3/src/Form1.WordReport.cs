@@ -33,7 +33,7 @@ namespace topsis3
                 MessageBox.Show(" ماتریس ساخته نشده است", "خطا");
                 return;
             }
-            if (!run_tester)
+            if (!calculated)
             {
                 MessageBox.Show(" محاسبه انجام نشده است", "خطا");
                 return;

@@ -185,7 +185,7 @@ namespace topsis3
             }
 
         }
-        private void چToolStripMenuItem_Click(object sender, EventArgs e)
+        private void چاپToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Printing requires the activation marker, a built matrix and a finished calculation,
             // checked in that order.
@@ -199,7 +199,7 @@ namespace topsis3
                 MessageBox.Show(" ماتریس ساخته نشده است", "خطا");
                 return;
             }
-            if (run_tester == false)
+            if (calculated == false)
             {
                 MessageBox.Show(" محاسبه انجام نشده است", "خطا");
                 return;

@@ -222,7 +222,7 @@ namespace topsis3.Tests
                 Ui.Click(form, "button2");
                 Assert.Equal("خطا: وزن شاخص‌ها وارد نشده است", Ui.Dialogs.Last());
                 Assert.Null(Ui.Box(form, "tbnnn9"));
-                Assert.False(Ui.Field<bool>(form, "run_tester"));
+                Assert.False(Ui.Field<bool>(form, "calculated"));
             });
         }
 
@@ -309,7 +309,7 @@ namespace topsis3.Tests
             Ui.Run(form =>
             {
                 Example(form);
-                Ui.Click(form, "چToolStripMenuItem");
+                Ui.Click(form, "چاپToolStripMenuItem");
                 Assert.Equal("اعلان: لطفا ابتدا برنامه را فعال نمایید", Ui.Dialogs.Last());
             });
         }

@@ -255,7 +255,7 @@ namespace topsis3.Tests
             Ui.Run(form =>
             {
                 Example(form);
-                Ui.Click(form, "چToolStripMenuItem");
+                Ui.Click(form, "چاپToolStripMenuItem");
                 Assert.Equal("اعلان: لطفا ابتدا برنامه را فعال نمایید", Ui.Dialogs.Last());
             });
         }
