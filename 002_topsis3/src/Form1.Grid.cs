@@ -17,9 +17,9 @@ namespace topsis3
         /// </summary>
         private void دربارهToolStripMenuItem_Click_1(object sender, EventArgs e)
         {
-            AboutBox1 box1 = new AboutBox1();
-            box1.ShowDialog();
-            box1.Dispose();
+            AboutBox1 about = new AboutBox1();
+            about.ShowDialog();
+            about.Dispose();
         }
 
         private void خریدنرمافزارToolStripMenuItem_Click(object sender, EventArgs e)
@@ -62,20 +62,16 @@ namespace topsis3
             if (this.a < 80)
             {
                 this.a++;
-                TextBox expression;
                 // Rows 9..y+8 are criteria. Each row resizes its name box, its weight box and its
                 // x cells.
                 for (int i = 9; i <= (this.y + 8); i++)
                 {
-                    expression = this.Controls.Find("tbv" + i, true).FirstOrDefault<Control>() as TextBox;
-                    TextBox box2 = this.Controls.Find("tbsatr" + i, true).FirstOrDefault<Control>() as TextBox;
-                    TextBox box1 = box2;
-                    Size size = new System.Drawing.Size(this.a, 20);
-                    box1.Size = size;
-                    expression.Size = size;
+                    TextBox tbv = this.Controls.Find("tbv" + i, true).FirstOrDefault() as TextBox;
+                    TextBox tbsatr = this.Controls.Find("tbsatr" + i, true).FirstOrDefault() as TextBox;
+                    tbsatr.Size = tbv.Size = new Size(this.a, 20);
                     for (int j = 9; j <= (this.x + 8); j++)
                     {
-                        (this.Controls.Find("tb" + j + i, true).FirstOrDefault<Control>() as TextBox).Size = new System.Drawing.Size(this.a, 20);
+                        (this.Controls.Find("tb" + j + i, true).FirstOrDefault() as TextBox).Size = new Size(this.a, 20);
                     }
                     // Progress here is (i-8)*100/y, which reaches 100 on the last row. For example,
                     // y=4 gives 25, 50, 75 and 100.
@@ -87,10 +83,10 @@ namespace topsis3
                     // The result boxes exist only while calculated is set.
                     if (this.calculated)
                     {
-                        (this.Controls.Find("tbnnn" + k, true).FirstOrDefault<Control>() as TextBox).Size = new System.Drawing.Size(this.a, 20);
-                        (this.Controls.Find("tbnr" + k, true).FirstOrDefault<Control>() as TextBox).Size = new System.Drawing.Size(this.a, 20);
+                        (this.Controls.Find("tbnnn" + k, true).FirstOrDefault() as TextBox).Size = new Size(this.a, 20);
+                        (this.Controls.Find("tbnr" + k, true).FirstOrDefault() as TextBox).Size = new Size(this.a, 20);
                     }
-                    (this.Controls.Find("tbsoton" + k, true).FirstOrDefault<Control>() as TextBox).Size = new System.Drawing.Size(this.a, 20);
+                    (this.Controls.Find("tbsoton" + k, true).FirstOrDefault() as TextBox).Size = new Size(this.a, 20);
                     this.progressBar1.Value = ((k - 8) * 100) / this.x;
                 }
                 this.textBox3.Text = this.a.ToString();
@@ -108,15 +104,12 @@ namespace topsis3
                 this.a--;
                 for (int i = 9; i <= (this.y + 8); i++)
                 {
-                    TextBox expression = this.Controls.Find("tbv" + i, true).FirstOrDefault<Control>() as TextBox;
-                    TextBox box2 = this.Controls.Find("tbsatr" + i, true).FirstOrDefault<Control>() as TextBox;
-                    TextBox box1 = box2;
-                    Size size = new System.Drawing.Size(this.a, 20);
-                    box1.Size = size;
-                    expression.Size = size;
+                    TextBox tbv = this.Controls.Find("tbv" + i, true).FirstOrDefault() as TextBox;
+                    TextBox tbsatr = this.Controls.Find("tbsatr" + i, true).FirstOrDefault() as TextBox;
+                    tbsatr.Size = tbv.Size = new Size(this.a, 20);
                     for (int j = 9; j <= (this.x + 8); j++)
                     {
-                        (this.Controls.Find("tb" + j + i, true).FirstOrDefault<Control>() as TextBox).Size = new System.Drawing.Size(this.a, 20);
+                        (this.Controls.Find("tb" + j + i, true).FirstOrDefault() as TextBox).Size = new Size(this.a, 20);
                     }
                     this.progressBar1.Value = ((i - 8) * 100) / this.y;
                  }
@@ -125,14 +118,11 @@ namespace topsis3
                     // The tbnnn and tbnr boxes are resized only while calculated is set.
                     if (this.calculated)
                     {
-                        TextBox textBox = this.Controls.Find("tbnnn" + k, true).FirstOrDefault<Control>() as TextBox;
-                        TextBox box2 = this.Controls.Find("tbnr" + k, true).FirstOrDefault<Control>() as TextBox;
-                        TextBox box1 = box2;
-                        Size size = new System.Drawing.Size(this.a, 20);
-                        box1.Size = size;
-                        textBox.Size = size;
+                        TextBox tbnnn = this.Controls.Find("tbnnn" + k, true).FirstOrDefault() as TextBox;
+                        TextBox tbnr = this.Controls.Find("tbnr" + k, true).FirstOrDefault() as TextBox;
+                        tbnnn.Size = tbnr.Size = new Size(this.a, 20);
                     }
-                    (this.Controls.Find("tbsoton" + k, true).FirstOrDefault<Control>() as TextBox).Size = new System.Drawing.Size(this.a, 20);
+                    (this.Controls.Find("tbsoton" + k, true).FirstOrDefault() as TextBox).Size = new Size(this.a, 20);
                     this.progressBar1.Value = ((k - 8) * 100) / this.x;
                 }
                 this.textBox3.Text = this.a.ToString();
@@ -157,51 +147,51 @@ namespace topsis3
             // box before it, so the loops must run in ascending order.
             for (int i = 10; i <= (this.x + 8); i++)
             {
-                TextBox textBox = new TextBox();
-                TextBox expression = this.Controls.Find("tbsoton" + (i - 1), true).FirstOrDefault<Control>() as TextBox;
-                textBox.Size = new System.Drawing.Size(this.a, 20);
+                TextBox tb_name = new TextBox();
+                TextBox before = this.Controls.Find("tbsoton" + (i - 1), true).FirstOrDefault() as TextBox;
+                tb_name.Size = new Size(this.a, 20);
                 // Alternatives are stacked vertically, 25 px apart.
-                textBox.Location = new System.Drawing.Point(expression.Location.X, expression.Location.Y + 25);
-                textBox.BackColor = System.Drawing.Color.Aqua;
-                textBox.Name = "tbsoton" + i;
-                textBox.KeyDown += new KeyEventHandler(this.grid_KeyDown);
-                textBox.Text = "گزینه" + (i - 8);
+                tb_name.Location = new Point(before.Location.X, before.Location.Y + 25);
+                tb_name.BackColor = Color.Aqua;
+                tb_name.Name = "tbsoton" + i;
+                tb_name.KeyDown += this.grid_KeyDown;
+                tb_name.Text = "گزینه" + (i - 8);
                 this.Invoke(new MethodInvoker(() =>
                 {
-                    this.panel1.Controls.Add(textBox);
+                    this.panel1.Controls.Add(tb_name);
 
                     this.progressBar1.Value = ((i - 8) * 100) / this.x;
                 }));
             }
             for (int j = 10; j <= (this.y + 8); j++)
             {
-                TextBox textBox2 = new TextBox();
-                TextBox expression = this.Controls.Find("tbsatr" + (j - 1), true).FirstOrDefault<Control>() as TextBox;
-                textBox2.Size = new System.Drawing.Size(this.a, 20);
+                TextBox tb_name = new TextBox();
+                TextBox before = this.Controls.Find("tbsatr" + (j - 1), true).FirstOrDefault() as TextBox;
+                tb_name.Size = new Size(this.a, 20);
                 // Criterion names, weight boxes and cells are laid out horizontally, 80 px apart.
-                textBox2.Location = new System.Drawing.Point(expression.Location.X + 80, expression.Location.Y);
-                textBox2.BackColor = System.Drawing.Color.Aqua;
-                textBox2.Name = "tbsatr" + j;
-                textBox2.KeyDown += new KeyEventHandler(this.grid_KeyDown);
-                textBox2.Text = "معیار" + (j - 8);
+                tb_name.Location = new Point(before.Location.X + 80, before.Location.Y);
+                tb_name.BackColor = Color.Aqua;
+                tb_name.Name = "tbsatr" + j;
+                tb_name.KeyDown += this.grid_KeyDown;
+                tb_name.Text = "معیار" + (j - 8);
                 this.Invoke(new MethodInvoker(() =>
                 {
-                    this.panel1.Controls.Add(textBox2);
+                    this.panel1.Controls.Add(tb_name);
                 }));
             }
             for (int k = 10; k <= (this.y + 8); k++)
             {
-                TextBox textBox3 = new TextBox();
-                TextBox expression = this.Controls.Find("tbv" + (k - 1), true).FirstOrDefault<Control>() as TextBox;
-                textBox3.Size = new System.Drawing.Size(this.a, 20);
-                textBox3.Location = new System.Drawing.Point(expression.Location.X + 80, expression.Location.Y);
-                textBox3.BackColor = System.Drawing.Color.GreenYellow;
-                textBox3.TextAlign = HorizontalAlignment.Right;
-                textBox3.Name = "tbv" + k;
-                textBox3.KeyDown += new KeyEventHandler(this.grid_KeyDown);
+                TextBox tb_name = new TextBox();
+                TextBox before = this.Controls.Find("tbv" + (k - 1), true).FirstOrDefault() as TextBox;
+                tb_name.Size = new Size(this.a, 20);
+                tb_name.Location = new Point(before.Location.X + 80, before.Location.Y);
+                tb_name.BackColor = Color.GreenYellow;
+                tb_name.TextAlign = HorizontalAlignment.Right;
+                tb_name.Name = "tbv" + k;
+                tb_name.KeyDown += this.grid_KeyDown;
                 this.Invoke(new MethodInvoker(() =>
                 {
-                    this.panel1.Controls.Add(textBox3);
+                    this.panel1.Controls.Add(tb_name);
                 }));
             }
             for (int l = 10; l <= (this.y + 8); l++)
@@ -217,14 +207,14 @@ namespace topsis3
                         return;
                     }
                     TextBox tb = new TextBox();
-                    TextBox textBox5 = this.Controls.Find("tb" + m + (l - 1), true).FirstOrDefault<Control>() as TextBox;
-                    tb.Size = new System.Drawing.Size(this.a, 20);
+                    TextBox before = this.Controls.Find("tb" + m + (l - 1), true).FirstOrDefault() as TextBox;
+                    tb.Size = new Size(this.a, 20);
                     tb.Font = new Font("Microsoft Sans Serif", 8f, FontStyle.Regular, GraphicsUnit.Point, 0);
-                    tb.Location = new System.Drawing.Point(textBox5.Location.X + 80, textBox5.Location.Y);
+                    tb.Location = new Point(before.Location.X + 80, before.Location.Y);
                     // Names join the column and row numbers with no separator. For example, column
                     // 9 of row 10 becomes "tb910".
                     tb.Name = "tb" + m + l;
-                    tb.KeyDown += new KeyEventHandler(this.grid_KeyDown);
+                    tb.KeyDown += this.grid_KeyDown;
                     tb.TextAlign = HorizontalAlignment.Right;
                     this.Invoke(new MethodInvoker(() =>
                     {
@@ -235,23 +225,23 @@ namespace topsis3
             }
             // Tab order puts alternatives from 1000, criterion names from 2000 and weights from
             // 3000. Enter follows the same order through grid_KeyDown.
-            int num4 = 0x3e8;
-            int num5 = 0x7d0;
-            int num6 = 0xbb8;
+            int alternativeTab = 1000;
+            int nameTab = 2000;
+            int weightTab = 3000;
             this.Invoke(new MethodInvoker(() =>
             {
                 for (int n = 9; n <= (this.y + 8); n++)
                 {
-                    (this.Controls.Find("tbsatr" + n, true).FirstOrDefault<Control>() as TextBox).TabIndex = num5;
-                    num5++;
-                    (this.Controls.Find("tbv" + n, true).FirstOrDefault<Control>() as TextBox).TabIndex = num6;
-                    num6++;
-                    // Alternatives are renumbered on every row pass, so num4 ends at 1000+x*y. It
+                    (this.Controls.Find("tbsatr" + n, true).FirstOrDefault() as TextBox).TabIndex = nameTab;
+                    nameTab++;
+                    (this.Controls.Find("tbv" + n, true).FirstOrDefault() as TextBox).TabIndex = weightTab;
+                    weightTab++;
+                    // Alternatives are renumbered on every row pass, so alternativeTab ends at 1000+x*y. It
                     // stays below the criterion range only while x*y is at most 1000.
-                    for (int num7 = 9; num7 <= (this.x + 8); num7++)
+                    for (int m = 9; m <= (this.x + 8); m++)
                     {
-                        (this.Controls.Find("tbsoton" + num7, true).FirstOrDefault<Control>() as TextBox).TabIndex = num4;
-                        num4++;
+                        (this.Controls.Find("tbsoton" + m, true).FirstOrDefault() as TextBox).TabIndex = alternativeTab;
+                        alternativeTab++;
                     }
                 }
             }));
@@ -294,16 +284,16 @@ namespace topsis3
             // entropy_weights uses to fill normalized_values.
             if (this.comboBox1.SelectedItem.ToString() == "ماتریس تصمیم")
             {
-                int num = 0;
+                int ind = 0;
 
                 for (int i = 9; i <= (this.y + 8); i++)
                 {
                     for (int j = 9; j <= (this.x + 8); j++)
                     {
-                        TextBox expression = this.Controls.Find("tb" + j + i, true).FirstOrDefault<Control>() as TextBox;
-                        expression.Text = this.decision_values[num].ToString();
+                        TextBox tb = this.Controls.Find("tb" + j + i, true).FirstOrDefault() as TextBox;
+                        tb.Text = this.decision_values[ind].ToString();
 
-                        num++;
+                        ind++;
                     }
                 }
 
@@ -312,16 +302,16 @@ namespace topsis3
 
             if (this.comboBox1.SelectedItem.ToString() == "ماتریس نرمال شده")
             {
-                int num2 = 0;
+                int ind = 0;
                 for (int i = 9; i <= (this.y + 8); i++)
                 {
 
                     for (int j = 9; j <= (this.x + 8); j++)
                     {
 
-                        TextBox expression = this.Controls.Find("tb" + j + i, true).FirstOrDefault<Control>() as TextBox;
-                        expression.Text = this.normalized_values[num2].ToString();
-                        num2++;
+                        TextBox tb = this.Controls.Find("tb" + j + i, true).FirstOrDefault() as TextBox;
+                        tb.Text = this.normalized_values[ind].ToString();
+                        ind++;
                     }
 
                 }
@@ -331,14 +321,14 @@ namespace topsis3
 
             if (this.comboBox1.SelectedItem.ToString() == "ماتریس وزن دهی شده")
             {
-                int num3 = 0;
+                int ind = 0;
                 for (int i = 9; i <= (this.y + 8); i++)
                 {
                     for (int j = 9; j <= (this.x + 8); j++)
                     {
-                        TextBox expression = this.Controls.Find("tb" + j + i, true).FirstOrDefault<Control>() as TextBox;
-                        expression.Text = this.weighted_values[num3].ToString();
-                        num3++;
+                        TextBox tb = this.Controls.Find("tb" + j + i, true).FirstOrDefault() as TextBox;
+                        tb.Text = this.weighted_values[ind].ToString();
+                        ind++;
                     }
                 }
                
@@ -349,23 +339,23 @@ namespace topsis3
             // negative_ideal in column 10, so this view needs at least two alternatives.
             if (this.comboBox1.SelectedItem.ToString() == "راه حل بهینه مثبت و منفی")
             {
-                int num4 = 0;
+                int ind = 0;
                
                 for (int jh = 9; jh <= (this.y + 8); jh++)
                 {
                     for (int k = 9; k <= (this.x + 8); k++)
                     {
-                        TextBox expression = this.Controls.Find("tb" + k + jh, true).FirstOrDefault<Control>() as TextBox;
-                        expression.Text = "";
+                        TextBox tb = this.Controls.Find("tb" + k + jh, true).FirstOrDefault() as TextBox;
+                        tb.Text = "";
                     }
-                    TextBox textBox = this.Controls.Find("tb" + 9 + jh, true).FirstOrDefault<Control>() as TextBox;
-                    textBox.Text = this.positive_ideal[num4].ToString();
+                    TextBox positive = this.Controls.Find("tb" + 9 + jh, true).FirstOrDefault() as TextBox;
+                    positive.Text = this.positive_ideal[ind].ToString();
                   
-                    TextBox box1 = this.Controls.Find("tb" + 10 + jh, true).FirstOrDefault<Control>() as TextBox;
-                    box1.Text = this.negative_ideal[num4].ToString();
+                    TextBox negative = this.Controls.Find("tb" + 10 + jh, true).FirstOrDefault() as TextBox;
+                    negative.Text = this.negative_ideal[ind].ToString();
                   
 
-                    num4++;
+                    ind++;
                 }
                
             }
@@ -373,26 +363,26 @@ namespace topsis3
             // alternative, so it needs at least two criteria.
             if (this.comboBox1.SelectedItem.ToString() == "اندازه فاصله مثبت و منفی")
             {
-                int num5 = 0;
+                int ind = 0;
 
                 for (int i = 9; i <= (this.y + 8); i++)
                 {
                     for (int j = 9; j <= (this.x + 8); j++)
                     {
-                        TextBox expression = this.Controls.Find("tb" + j + i, true).FirstOrDefault<Control>() as TextBox;
-                        expression.Text = "";
+                        TextBox tb = this.Controls.Find("tb" + j + i, true).FirstOrDefault() as TextBox;
+                        tb.Text = "";
                     }
                 }
 
                 for (int k = 9; k <= (this.x + 8); k++)
                 {
-                    TextBox textBox2 = this.Controls.Find("tb" + k + 9, true).FirstOrDefault<Control>() as TextBox;
-                    textBox2.Text = this.positive_distance[num5].ToString();
+                    TextBox positive = this.Controls.Find("tb" + k + 9, true).FirstOrDefault() as TextBox;
+                    positive.Text = this.positive_distance[ind].ToString();
                     
-                    TextBox box2 = this.Controls.Find("tb" + k + 10, true).FirstOrDefault<Control>() as TextBox;
-                    box2.Text = this.negative_distance[num5].ToString();
+                    TextBox negative = this.Controls.Find("tb" + k + 10, true).FirstOrDefault() as TextBox;
+                    negative.Text = this.negative_distance[ind].ToString();
                     
-                    num5++;
+                    ind++;
                 }
                
             }
@@ -408,13 +398,13 @@ namespace topsis3
         /// </summary>
         public void entropy_weights()
         {
-            int num = 0;
+            int ind = 0;
             for (int i = 9; i <= (this.y + 8); i++)
             {
-                double num2 = 0.0;
+                double rowSum = 0.0;
                 for (int j = 9; j <= (this.x + 8); j++)
                 {
-                    TextBox tb = this.Controls.Find("tb" + j + i, true).FirstOrDefault<Control>() as TextBox;
+                    TextBox tb = this.Controls.Find("tb" + j + i, true).FirstOrDefault() as TextBox;
 
                     // A zero is replaced by 1e-11 so that the p*ln(p) term below stays finite.
                     if (double.Parse(tb.Text) == 0)
@@ -422,60 +412,60 @@ namespace topsis3
                         tb.Text = "0.00000000001";
                     }
 
-                    // num2 is the row sum, which the normalisation below divides by.
-                    num2 += double.Parse(tb.Text);
+                    // The normalisation below divides by this row sum.
+                    rowSum += double.Parse(tb.Text);
                 }
-                double num3 = 0.0;
+                double proportion = 0.0;
                 for (int k = 9; k <= (this.x + 8); k++)
                 {
-                    TextBox expression = this.Controls.Find("tb" + k + i, true).FirstOrDefault<Control>() as TextBox;
+                    TextBox tb = this.Controls.Find("tb" + k + i, true).FirstOrDefault() as TextBox;
                     // Normalised values are written back into the cells. The entropy loop then
                     // reads these values, not the raw input, so the two loops must keep this
                     // order.
-                    num3 = double.Parse(expression.Text) / num2;
-                    expression.Text = num3.ToString();
+                    proportion = double.Parse(tb.Text) / rowSum;
+                    tb.Text = proportion.ToString();
                     // normalized_values keeps a copy rounded to 6 places for the normalised-matrix view.
-                    this.normalized_values[num] = Math.Round(double.Parse(expression.Text), 6);
-                    num++;
+                    this.normalized_values[ind] = Math.Round(double.Parse(tb.Text), 6);
+                    ind++;
                 }
             }
 
 
-            double[] numArray = new double[this.y];
-            double num5 = 0.0;
-            double num6 = 0.0;
-            double num7 = 0.0;
+            double[] weights = new double[this.y];
+            double scale = 0.0;
+            double p = 0.0;
+            double divergenceSum = 0.0;
             for (int m = 9; m <= (this.y + 8); m++)
             {
-                double num8 = 0.0;
+                double sumPLogP = 0.0;
                 // The constant is 1/ln(x), so x must be at least 2 for it to be finite. For x=3 it
                 // is about 0.9102.
-                num5 = 1.0 / Math.Log(this.x);
-                entropy_constant = num5;
+                scale = 1.0 / Math.Log(this.x);
+                entropy_constant = scale;
                 for (int n = 9; n <= (this.x + 8); n++)
                 {
-                    num6 = double.Parse((this.Controls.Find("tb" + n + m, true).FirstOrDefault<Control>() as TextBox).Text);
+                    p = double.Parse((this.Controls.Find("tb" + n + m, true).FirstOrDefault() as TextBox).Text);
                     
                     // Worked example: raw row 2, 6, 0 gives p ≈ 0.25, 0.75, 1.25e-12. The sum of
                     // p*ln(p) is about -0.5623, so E ≈ 0.9102*0.5623 ≈ 0.5118.
-                    num8 += num6 * Math.Log(num6);
+                    sumPLogP += p * Math.Log(p);
                     
                 }
-                double num9 = -num5 * num8;
+                double entropy = -scale * sumPLogP;
                 // The degree of diversification is d = 1 - E, which is about 0.4882 in the
                 // example. divergence keeps d before it is normalised.
-                this.divergence[m - 9] = 1.0 - num9;
-                numArray[m - 9] = 1.0 - num9;
-                num7 += numArray[m - 9];
+                this.divergence[m - 9] = 1.0 - entropy;
+                weights[m - 9] = 1.0 - entropy;
+                divergenceSum += weights[m - 9];
             }
-            for (int num10 = 9; num10 <= (this.y + 8); num10++)
+            for (int i = 9; i <= (this.y + 8); i++)
             {
                 
                 // Each weight is d divided by the sum of d over all criteria, rounded to 6 places.
                 // The weights therefore add up to about 1.
-                numArray[num10 - 9] = Math.Round((double)(numArray[num10 - 9] / num7), 6);
-                TextBox expression = this.Controls.Find("tbv" + num10, true).FirstOrDefault<Control>() as TextBox;
-                expression.Text = numArray[num10 - 9].ToString();
+                weights[i - 9] = Math.Round(weights[i - 9] / divergenceSum, 6);
+                TextBox tb = this.Controls.Find("tbv" + i, true).FirstOrDefault() as TextBox;
+                tb.Text = weights[i - 9].ToString();
             }
         }
 
@@ -497,26 +487,26 @@ namespace topsis3
 
         private void button11_Click_1(object sender, EventArgs e)
         {
-            SaveFileDialog dialog1 = new SaveFileDialog();
-            dialog1.Filter = "PNG Image|*.png|JPeg Image|*.jpg";
-            dialog1.Title = "Save Chart As Image File";
-            dialog1.FileName = "chart.png";
-            dialog1.RestoreDirectory = true;
-            DialogResult result = dialog1.ShowDialog();
-            if ((result == DialogResult.OK) && (dialog1.FileName != ""))
+            SaveFileDialog dlg = new SaveFileDialog();
+            dlg.Filter = "PNG Image|*.png|JPeg Image|*.jpg";
+            dlg.Title = "Save Chart As Image File";
+            dlg.FileName = "chart.png";
+            dlg.RestoreDirectory = true;
+            DialogResult result = dlg.ShowDialog();
+            if ((result == DialogResult.OK) && (dlg.FileName != ""))
             {
                 try
                 {
-                    if (dialog1.CheckPathExists)
+                    if (dlg.CheckPathExists)
                     {
                         // FilterIndex counts from 1: 1 is PNG and 2 is JPEG.
-                        if (dialog1.FilterIndex == 2)
+                        if (dlg.FilterIndex == 2)
                         {
-                            this.chart1.SaveImage(dialog1.FileName, ChartImageFormat.Jpeg);
+                            this.chart1.SaveImage(dlg.FileName, ChartImageFormat.Jpeg);
                         }
-                        else if (dialog1.FilterIndex == 1)
+                        else if (dlg.FilterIndex == 1)
                         {
-                            this.chart1.SaveImage(dialog1.FileName, ChartImageFormat.Png);
+                            this.chart1.SaveImage(dlg.FileName, ChartImageFormat.Png);
                         }
                     }
                     else
@@ -524,11 +514,11 @@ namespace topsis3
                         MessageBox.Show("آدرس مورد نظر وجود ندارد");
                     }
                 }
-                catch (Exception exception1)
+                catch (Exception ex)
                 {
                     // Any exception from writing the file is shown to the user instead of being
                     // thrown.
-                    MessageBox.Show(exception1.Message);
+                    MessageBox.Show(ex.Message);
                 }
             }
         }
@@ -546,10 +536,9 @@ namespace topsis3
             // from the current text of its weight box.
             for (int i = 9; i <= (this.y + 8); i++)
             {
-                TextBox expression = this.Controls.Find("tbsatr" + i, true).FirstOrDefault<Control>() as TextBox;
-                TextBox textBox2 = this.Controls.Find("tbv" + i, true).FirstOrDefault<Control>() as TextBox;
-                string name = expression.Text;
-                series1.Points.AddXY(name, new object[] { textBox2.Text });
+                TextBox tbsatr = this.Controls.Find("tbsatr" + i, true).FirstOrDefault() as TextBox;
+                TextBox tbv = this.Controls.Find("tbv" + i, true).FirstOrDefault() as TextBox;
+                series1.Points.AddXY(tbsatr.Text, tbv.Text);
             }
             this.chart1.Series.Add(series1);
         }
@@ -565,10 +554,9 @@ namespace topsis3
             series1.IsVisibleInLegend = false;
             for (int i = 9; i <= (this.y + 8); i++)
             {
-                TextBox expression = this.Controls.Find("tbsatr" + i, true).FirstOrDefault<Control>() as TextBox;
-                TextBox textBox2 = this.Controls.Find("tbv" + i, true).FirstOrDefault<Control>() as TextBox;
-                string name = expression.Text;
-                series1.Points.AddXY(name, new object[] { textBox2.Text });
+                TextBox tbsatr = this.Controls.Find("tbsatr" + i, true).FirstOrDefault() as TextBox;
+                TextBox tbv = this.Controls.Find("tbv" + i, true).FirstOrDefault() as TextBox;
+                series1.Points.AddXY(tbsatr.Text, tbv.Text);
             }
             this.chart1.Series.Add(series1);
         }
