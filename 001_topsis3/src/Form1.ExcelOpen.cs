@@ -29,7 +29,7 @@ namespace topsis3
                         excel = new Microsoft.Office.Interop.Excel.Application();
                         worKbooK = excel.Workbooks.Open(ofile.FileName);
                         Microsoft.Office.Interop.Excel.Worksheet worKsheeT = excel.ActiveSheet;
-                        Microsoft.Office.Interop.Excel.Range Rng1, Rng2;
+                        Microsoft.Office.Interop.Excel.Range Rng1;
 
                         Rng1 = (Microsoft.Office.Interop.Excel.Range)worKsheeT.Cells[1, 1];
                         // Cell (2,1) holds the alternative count and (2,2) the criterion count. A

@@ -104,8 +104,6 @@ namespace topsis3
                 // first row and column of the grid carry the suffix 9.
                 for (int j = 9; j <= y + 8; j++)
                 {
-                    CheckBox chk = (this.Controls.Find("chk" + (j - 8), true).FirstOrDefault() as CheckBox);
-
                     TextBox tbv = (this.Controls.Find("tbv" + j, true).FirstOrDefault() as TextBox);
                     TextBox tbsatr = (this.Controls.Find("tbsatr" + j, true).FirstOrDefault() as TextBox);
                     // The criterion name box and the weight box of each row are kept at the same
@@ -153,8 +151,6 @@ namespace topsis3
 
                 for (int j = 9; j <= y + 8; j++)
                 {
-                    CheckBox chk = (this.Controls.Find("chk" + (j - 8), true).FirstOrDefault() as CheckBox);
-
                     TextBox tbv = (this.Controls.Find("tbv" + j, true).FirstOrDefault() as TextBox);
                     TextBox tbsatr = (this.Controls.Find("tbsatr" + j, true).FirstOrDefault() as TextBox);
                     tbsatr.Size = tbv.Size = new Size(a, 20);
@@ -282,7 +278,7 @@ namespace topsis3
                 CheckBox chk = new CheckBox();
                 chk.Top = 56;
                 // The check boxes are named chk1 to chkY with 1-based indices, while the other
-                // controls use 9-based ones; button8_Click looks them up as "chk" + (j - 8).
+                // controls use 9-based ones; the other handlers look them up as "chk" + (j - 8).
                 chk.Left = 26 + j * 80;
                 chk.Name = "chk" + (j + 1);
                 chk.RightToLeft = RightToLeft.No;

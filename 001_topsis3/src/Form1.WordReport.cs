@@ -64,8 +64,7 @@ namespace topsis3
                     //**************************************************
                     Word.Paragraph hh = document.Content.Paragraphs.Add(ref missing);
                     object headingstyle1 = "Heading 1";
-                    // Every heading is styled with headingstyle1. The other headingstyle objects
-                    // declared later are never passed to Word.
+                    // Every heading is styled with headingstyle1.
                     hh.Range.set_Style(ref headingstyle1);
                     hh.Range.Text = "گام اول: ایجاد ماتریس تصمیم گیری";
                     hh.Range.InsertParagraphAfter();
@@ -211,7 +210,6 @@ namespace topsis3
                     gg.Range.Collapse(ref collapseEnd2);
                     //*******************************************************
                     Word.Paragraph hh1 = document.Content.Paragraphs.Add(ref missing);
-                    object headingstyle2 = "Heading 1";
                     hh1.Range.set_Style(ref headingstyle1);
                     hh1.Range.Text = "گام دوم : نرمالسازی یا بی مقیاس کردن ماتریس";
                     hh1.Range.InsertParagraphAfter();
@@ -289,7 +287,6 @@ namespace topsis3
                     hh2.Range.Collapse(ref collapseEnd4);
                     //********************************************************
                     Word.Paragraph hh3 = document.Content.Paragraphs.Add(ref missing);
-                    object headingstyle3 = "Heading 1";
                     hh3.Range.set_Style(ref headingstyle1);
                     hh3.Range.Text = "گام سوم : وزن دهی به ماتریس نرمال شده";
                     hh3.Range.InsertParagraphAfter();
@@ -366,7 +363,6 @@ namespace topsis3
 
                     //********
                     Word.Paragraph hh5 = document.Content.Paragraphs.Add(ref missing);
-                    object headingstyle5 = "Heading 1";
                     hh5.Range.set_Style(ref headingstyle1);
                     hh5.Range.Text = "گام چهارم : تشکیل مجموعه هماهنگی";
                     hh5.Range.InsertParagraphAfter();
@@ -453,7 +449,6 @@ namespace topsis3
                     hh6.Range.Collapse(ref collapseEnd8);
                     //**************************************
                     Word.Paragraph hh7 = document.Content.Paragraphs.Add(ref missing);
-                    object headingstyle7 = "Heading 1";
                     hh7.Range.set_Style(ref headingstyle1);
                     hh7.Range.Text = "گام پنجم : تشکیل مجموعه ناهماهنگی";
                     hh7.Range.InsertParagraphAfter();
@@ -540,7 +535,6 @@ namespace topsis3
                     hh8.Range.Collapse(ref collapseEnd10);
                     //*************************************
                     Word.Paragraph hh9 = document.Content.Paragraphs.Add(ref missing);
-                    object headingstyle9 = "Heading 1";
                     hh9.Range.set_Style(ref headingstyle1);
                     hh9.Range.Text = "گام ششم : تشکیل ماتریس بولینی هماهنگی";
                     hh9.Range.InsertParagraphAfter();
@@ -623,7 +617,6 @@ namespace topsis3
                     hh10.Range.Collapse(ref collapseEnd12);
                     //*****************************************
                     Word.Paragraph hh11 = document.Content.Paragraphs.Add(ref missing);
-                    object headingstyle11 = "Heading 1";
                     hh11.Range.set_Style(ref headingstyle1);
                     hh11.Range.Text = "گام هفتم : تشکیل ماتریس بولینی ناهماهنگی";
                     hh11.Range.InsertParagraphAfter();
@@ -703,7 +696,6 @@ namespace topsis3
                     hh12.Range.Collapse(ref collapseEnd14);
                     //**********************************
                     Word.Paragraph hh13 = document.Content.Paragraphs.Add(ref missing);
-                    object headingstyle13 = "Heading 1";
                     hh13.Range.set_Style(ref headingstyle1);
                     hh13.Range.Text = "گام هشتم : تشکیل ماتریس چیرگی نهایی";
                     hh13.Range.InsertParagraphAfter();
@@ -789,7 +781,6 @@ namespace topsis3
                     hh14.Range.Collapse(ref collapseEnd16);
                     //********************************
                     Word.Paragraph hh15 = document.Content.Paragraphs.Add(ref missing);
-                    object headingstyle15 = "Heading 1";
                     hh15.Range.set_Style(ref headingstyle1);
                     hh15.Range.Text = "گام آخر: محاسبه تعداد چیرگی";
                     hh15.Range.InsertParagraphAfter();

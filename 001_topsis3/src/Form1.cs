@@ -133,7 +133,6 @@ namespace topsis3
                     }
 
                     //تعیین مجموعه هم پوشانی و عدم هم پوشانی
-                    double[] ghp = new double[y];
                     double[,,] tbd = new double[x, x, y];
                     double[,,] tbd2 = new double[x, x, y];
                     for (int i = 9; i <= x + 8; i++)
@@ -392,7 +391,6 @@ namespace topsis3
                         balater[i - 9] = oo;
                     }
                     double[] boodandish = new double[x];
-                    double[] balaterboodan = new double[x];
                     for (int i = 9; i <= x + 8; i++)
                     {
                         dominance_counts[i - 9] = balater[i - 9];
