@@ -14,7 +14,7 @@ namespace topsis3.Tests
     {
         internal static string Cell(int alternative, int criterion) { return "tb" + alternative + "-" + criterion; }
 
-        /// <summary>The example: A1 7 9 9, A2 8 7 8, A3 9 6 8, weights 0.3 0.5 0.2 or entropy.</summary>
+        /// <summary>A worked example: A1 7 9 9, A2 8 7 8, A3 9 6 8, weights 0.3 0.5 0.2 or entropy.</summary>
         internal static void Example(Form1 form, bool entropy = false)
         {
             Ui.Build(form, 3, 3);

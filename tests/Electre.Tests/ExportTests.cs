@@ -8,7 +8,7 @@ namespace topsis3.Tests
     /// <summary>
     /// Excel and Word exports of the example, in the order the trial's five capped uses allow.
     /// </summary>
-    [TestCaseOrderer("topsis3.Tests.ByName", "topsis3_001.Tests")]
+    [TestCaseOrderer("topsis3.Tests.ByName", "Electre.Tests")]
     public class ExportTests
     {
         /// <summary>Runs the export on the calculated example and returns the sheet it wrote.</summary>

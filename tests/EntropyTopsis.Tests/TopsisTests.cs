@@ -13,7 +13,7 @@ namespace topsis3.Tests
     {
         internal static string Cell(int alternative, int criterion) { return "tb" + alternative + criterion; }
 
-        /// <summary>The example: A1 7 9 9, A2 8 7 8, A3 9 6 8, calculated.</summary>
+        /// <summary>A worked example: A1 7 9 9, A2 8 7 8, A3 9 6 8, calculated.</summary>
         internal static void Example(Form1 form)
         {
             Ui.Build(form, 3, 3);
@@ -298,7 +298,7 @@ namespace topsis3.Tests
     /// <summary>
     /// Excel and Word exports of the example, in the order the trial's five capped uses allow.
     /// </summary>
-    [TestCaseOrderer("topsis3.Tests.ByName", "topsis3_002.Tests")]
+    [TestCaseOrderer("topsis3.Tests.ByName", "EntropyTopsis.Tests")]
     public class ExportTests
     {
         private static string[][] Save()
