@@ -31,41 +31,38 @@ namespace topsis3
                 fit_arrays();
                 progressBar1.Visible = true;
                 int j = int.Parse(textBox2.Text) + 8;
-                var tb11 = new TextBox();
-                tb11.Size = new Size(a, 20);
+                var tbsatr = new TextBox();
+                tbsatr.Size = new Size(a, 20);
                 // The new header is placed 80 px right of the previous column's header, so column
                 // j - 1 must already exist on the form.
-                TextBox tb21 = (this.Controls.Find("tbsatr" + (j - 1), true).FirstOrDefault() as TextBox);
-                tb11.Location = new Point(tb21.Location.X + 80, tb21.Location.Y);
-                tb11.BackColor = Color.Aqua;
-                tb11.Name = "tbsatr" + j;
-                tb11.Text = "معیار" + (j - 8);
-                this.panel1.Controls.Add(tb11);
+                TextBox tbsatr_before = (this.Controls.Find("tbsatr" + (j - 1), true).FirstOrDefault() as TextBox);
+                tbsatr.Location = new Point(tbsatr_before.Location.X + 80, tbsatr_before.Location.Y);
+                tbsatr.BackColor = Color.Aqua;
+                tbsatr.Name = "tbsatr" + j;
+                tbsatr.Text = "معیار" + (j - 8);
+                this.panel1.Controls.Add(tbsatr);
 
-                var tb1 = new TextBox();
-                tb1.Size = new Size(a, 20);
-                TextBox tb2 = (this.Controls.Find("tbv" + (j - 1), true).FirstOrDefault() as TextBox);
-                tb1.Location = new Point(tb2.Location.X + 80, tb2.Location.Y);
-                tb1.BackColor = Color.Azure;
-                tb1.RightToLeft = RightToLeft.No;
-                tb1.Name = "tbv" + j;
+                var tbv = new TextBox();
+                tbv.Size = new Size(a, 20);
+                TextBox tbv_before = (this.Controls.Find("tbv" + (j - 1), true).FirstOrDefault() as TextBox);
+                tbv.Location = new Point(tbv_before.Location.X + 80, tbv_before.Location.Y);
+                tbv.BackColor = Color.Azure;
+                tbv.RightToLeft = RightToLeft.No;
+                tbv.Name = "tbv" + j;
                 // The default weight for a new criterion.
-                tb1.Text = "0.11111";
-                this.panel1.Controls.Add(tb1);
+                tbv.Text = "0.11111";
+                this.panel1.Controls.Add(tbv);
                 for (int i = 9; i <= (x + 8); i++)
                 {
                     var tb = new TextBox();
                     tb.Size = new Size(a, 20);
                     tb.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.0F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-                    // Recomputes the same index as j, once for each alternative row.
-                    int i4 = Convert.ToInt32(textBox2.Text) + 8;
-                    TextBox tb5 = (this.Controls.Find("tbsatr" + (i4 - 1), true).FirstOrDefault() as TextBox);
                     // Rows start at 9, so (i - 7) * 25 puts row 9 at 50 px and row 10 at 75 px
                     // below the header, less 5.
-                    tb.Location = new Point(tb5.Location.X + 80, tb5.Location.Y - 5 + (i - 7) * 25);
-                    tb.Name = "tb" + (i) + "-" + (i4);
+                    tb.Location = new Point(tbsatr_before.Location.X + 80, tbsatr_before.Location.Y - 5 + (i - 7) * 25);
+                    tb.Name = "tb" + (i) + "-" + j;
                     // Each new cell starts with the criterion's number.
-                    tb.Text = ((i4) - 8).ToString();
+                    tb.Text = (j - 8).ToString();
                     tb.RightToLeft = RightToLeft.No;
                     this.panel1.Controls.Add(tb);
                     // Reaches 100 on the last row, i = x + 8.
@@ -74,8 +71,8 @@ namespace topsis3
                 var chk = new CheckBox();
                 // Checkboxes are numbered from 1 (chk{k} for criterion k). The new one, chk{y},
                 // sits 80 px right of chk{y - 1}.
-                CheckBox tb6 = (this.Controls.Find("chk" + (j - 9), true).FirstOrDefault() as CheckBox);
-                chk.Location = new Point(tb6.Location.X + 80, tb6.Location.Y);
+                CheckBox chk_before = (this.Controls.Find("chk" + (j - 9), true).FirstOrDefault() as CheckBox);
+                chk.Location = new Point(chk_before.Location.X + 80, chk_before.Location.Y);
                 chk.Name = "chk" + (j - 9 + 1);
                 chk.RightToLeft = RightToLeft.No;
                 chk.CheckAlign = ContentAlignment.MiddleRight;
@@ -122,12 +119,12 @@ namespace topsis3
                     tb?.Dispose();
                     // The row name and the two result fields do not depend on i. Only the first
                     // pass finds them, and later passes look up names that are already gone.
-                    TextBox tb54 = (this.Controls.Find("tbsoton" + i4 , true).FirstOrDefault() as TextBox);
-                    tb54?.Dispose();
-                    TextBox tb563 = (this.Controls.Find("tbnr" + i4, true).FirstOrDefault() as TextBox);
-                    tb563?.Dispose();
-                    TextBox tb5634 = (this.Controls.Find("tbnnn" + i4, true).FirstOrDefault() as TextBox);
-                    tb5634?.Dispose();
+                    TextBox tbsoton = (this.Controls.Find("tbsoton" + i4 , true).FirstOrDefault() as TextBox);
+                    tbsoton?.Dispose();
+                    TextBox tbnr = (this.Controls.Find("tbnr" + i4, true).FirstOrDefault() as TextBox);
+                    tbnr?.Dispose();
+                    TextBox tbnnn = (this.Controls.Find("tbnnn" + i4, true).FirstOrDefault() as TextBox);
+                    tbnnn?.Dispose();
                     progressBar1.Value = (i * 100) / (y + 8);
                 }
             }
@@ -167,10 +164,10 @@ namespace topsis3
                     int i4 = Convert.ToInt32(textBox2.Text) + 9;
                     TextBox tb = (this.Controls.Find("tb" + i + "-" + i4, true).FirstOrDefault() as TextBox);
                     tb?.Dispose();
-                    TextBox tb311 = (this.Controls.Find("tbsatr" + i4, true).FirstOrDefault() as TextBox);
-                    tb311?.Dispose();
-                    TextBox tb60 = (this.Controls.Find("tbv" + i4, true).FirstOrDefault() as TextBox);
-                    tb60?.Dispose();
+                    TextBox tbsatr = (this.Controls.Find("tbsatr" + i4, true).FirstOrDefault() as TextBox);
+                    tbsatr?.Dispose();
+                    TextBox tbv = (this.Controls.Find("tbv" + i4, true).FirstOrDefault() as TextBox);
+                    tbv?.Dispose();
                     // The checkbox number is the criterion number, i4 - 8.
                     CheckBox chk = (this.Controls.Find("chk" + (i4 - 8), true).FirstOrDefault() as CheckBox);
                     chk?.Dispose();

@@ -76,20 +76,20 @@ namespace topsis3
                     else newsheet.Cells[8, zz - 7] = "خیر";
 
                     newsheet.Cells[8, zz - 7].Interior.Color = ColorTranslator.ToOle(Color.Beige);
-                    TextBox tb2 = this.Controls.Find("tbv" + zz, true).FirstOrDefault() as TextBox;
-                    newsheet.Cells[7, zz - 7] = tb2.Text;
+                    TextBox tbv = this.Controls.Find("tbv" + zz, true).FirstOrDefault() as TextBox;
+                    newsheet.Cells[7, zz - 7] = tbv.Text;
                     newsheet.Cells[7, zz - 7].Interior.Color = ColorTranslator.ToOle(Color.Beige);
-                    TextBox tb23 = this.Controls.Find("tbsatr" + zz, true).FirstOrDefault() as TextBox;
+                    TextBox tbsatr = this.Controls.Find("tbsatr" + zz, true).FirstOrDefault() as TextBox;
                     // Row 9 holds criterion names, so option values start at row 10.
-                    newsheet.Cells[9, zz-7] = tb23.Text;
+                    newsheet.Cells[9, zz-7] = tbsatr.Text;
                     newsheet.Cells[9, zz-7].Interior.Color = ColorTranslator.ToOle(Color.Aqua);
 
                     // yy runs from 9 to x+8 and is written to row yy+1; with x=2 the values fill
                     // rows 10 and 11.
                     for (int yy=9;yy<=x+8;yy++)
                     {
-                        TextBox tb34 = this.Controls.Find("tb" + yy + "-" + zz, true).FirstOrDefault() as TextBox;
-                        newsheet.Cells[yy+1, zz - 7] = tb34.Text;
+                        TextBox tb = this.Controls.Find("tb" + yy + "-" + zz, true).FirstOrDefault() as TextBox;
+                        newsheet.Cells[yy+1, zz - 7] = tb.Text;
                         newsheet.Cells[yy+1, zz - 7].Interior.Color = ColorTranslator.ToOle(Color.Beige);
                     }
 
@@ -104,17 +104,17 @@ namespace topsis3
                     // unlabelled-only until then.
                     if (calculated == true)
                     {
-                        TextBox tb24 = this.Controls.Find("tbnnn" + zz, true).FirstOrDefault() as TextBox;
-                        newsheet.Cells[4, zz - 7] = tb24.Text;
+                        TextBox tbnnn = this.Controls.Find("tbnnn" + zz, true).FirstOrDefault() as TextBox;
+                        newsheet.Cells[4, zz - 7] = tbnnn.Text;
                         newsheet.Cells[4, zz-7].Interior.Color = ColorTranslator.ToOle(Color.Aqua);
                         //NumberOfDominatoin
-                        TextBox tb33 = this.Controls.Find("tbnr" + zz, true).FirstOrDefault() as TextBox;
-                        newsheet.Cells[5, zz - 7] = tb33.Text;
+                        TextBox tbnr = this.Controls.Find("tbnr" + zz, true).FirstOrDefault() as TextBox;
+                        newsheet.Cells[5, zz - 7] = tbnr.Text;
                         newsheet.Cells[5, zz - 7].Interior.Color = ColorTranslator.ToOle(Color.GreenYellow);
                     }
 
-                    TextBox eeff = this.Controls.Find("tbsoton" + zz, true).FirstOrDefault() as TextBox;
-                    newsheet.Cells[zz + 1, 1] = eeff.Text;
+                    TextBox tbsoton = this.Controls.Find("tbsoton" + zz, true).FirstOrDefault() as TextBox;
+                    newsheet.Cells[zz + 1, 1] = tbsoton.Text;
                     newsheet.Cells[zz + 1, 1].Interior.Color = ColorTranslator.ToOle(Color.Aqua);
 
                 }
@@ -123,11 +123,11 @@ namespace topsis3
                 
 
             }
-            catch (Exception z)
+            catch (Exception ex)
             {
                 // Any failure, including a missing control or an Excel that cannot be automated,
                 // ends the export here; cells already written stay in the open workbook.
-                MessageBox.Show("پیغام خطا: "+z.Message);
+                MessageBox.Show("پیغام خطا: "+ex.Message);
             MessageBox.Show("نرم افزار اکسل برای اجرای درست حتما باید به صورت کامل فعال باشد و خطای سریال یا اتمام مدت استفاده ندهد");
 
             }

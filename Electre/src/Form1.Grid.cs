@@ -49,16 +49,16 @@ namespace topsis3
         }
         private void تقویمToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Form4 MYFORM = new Form4();
-            MYFORM.ShowDialog();
-            MYFORM.Dispose();
+            Form4 calendar = new Form4();
+            calendar.ShowDialog();
+            calendar.Dispose();
         }
 
         private void دربارهToolStripMenuItem_Click_1(object sender, EventArgs e)
         {
-            AboutBox1 MYFORM = new AboutBox1();
-            MYFORM.ShowDialog();
-            MYFORM.Dispose();
+            AboutBox1 about = new AboutBox1();
+            about.ShowDialog();
+            about.Dispose();
         }
 
         private void خریدنرمافزارToolStripMenuItem_Click(object sender, EventArgs e)
@@ -564,9 +564,9 @@ namespace topsis3
 
                     }
                 }
-                catch (Exception x)
+                catch (Exception ex)
                 {
-                    MessageBox.Show(x.Message);
+                    MessageBox.Show(ex.Message);
                 }
             }
         }

@@ -516,12 +516,12 @@ namespace topsis3
             {
 
                 CheckBox chk = this.Controls.Find("chk" + (j - 8) + "", true).FirstOrDefault() as CheckBox;
-                TextBox tbs = this.Controls.Find("tbv" + j + "", true).FirstOrDefault() as TextBox;
+                TextBox tbv = this.Controls.Find("tbv" + j + "", true).FirstOrDefault() as TextBox;
                 TextBox tbsatr = this.Controls.Find("tbsatr" + j + "", true).FirstOrDefault() as TextBox;
                 // Matrix, weight and direction controls must be removed before x and y are
                 // cleared, because the loop bounds come from them.
                 chk?.Dispose();
-                tbs?.Dispose();
+                tbv?.Dispose();
                 tbsatr?.Dispose();
 
                 for (int i = 9; i <= x + 8; i++)
@@ -537,14 +537,14 @@ namespace topsis3
                 // The result boxes exist only after a successful calculation; calculated guards
                 // their removal.
                 if (calculated == true)
-                { TextBox tbgg = this.Controls.Find("tbnnn" + j + "", true).FirstOrDefault() as TextBox;
-                TextBox tbgg2 = this.Controls.Find("tbnr" + j + "", true).FirstOrDefault() as TextBox;
+                { TextBox tbnnn = this.Controls.Find("tbnnn" + j + "", true).FirstOrDefault() as TextBox;
+                TextBox tbnr = this.Controls.Find("tbnr" + j + "", true).FirstOrDefault() as TextBox;
 
-                tbgg?.Dispose();
-                tbgg2?.Dispose();
+                tbnnn?.Dispose();
+                tbnr?.Dispose();
                 }
-                TextBox tbs = this.Controls.Find("tbsoton" + j + "", true).FirstOrDefault() as TextBox;
-                tbs?.Dispose();
+                TextBox tbsoton = this.Controls.Find("tbsoton" + j + "", true).FirstOrDefault() as TextBox;
+                tbsoton?.Dispose();
                 progressBar1.Value = (j * 100) / (x + 8);
             }
             x = 0;
